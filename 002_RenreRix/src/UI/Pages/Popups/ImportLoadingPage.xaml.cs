@@ -1,0 +1,14 @@
+using Ixdetix.Forms.Pages.Base;
+using RenreRix.UI.ViewModels.Popups;
+using MvvmCross;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace RenreRix.UI.Pages.Popups
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ImportLoadingPage : MvxPopupPage<ImportLoadingViewModel>
+    {
+        public ImportLoadingPage() => InitializeComponent();
+    }
+}

@@ -1,0 +1,18 @@
+using RenreRix.UI.ViewModels;
+using RenreRix.UI.Views.Gallery;
+using System.CodeDom.Compiler;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace RenreRix.UI.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class AttachmentPickerView : BaseAttachmentView
+    {
+        public AttachmentPickerView()
+        {
+            // Builds the card from XAML; its bindings read items and read-only state from Adapter.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using RenreRix.UI.ViewModels;
+using Sharpnado.MaterialFrame;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace RenreRix.UI.Views {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class WorkpackDetailsView : MaterialFrame{
+        public WorkpackDetailsViewModel WorkpackDetailsViewModel {
+            // The cast throws if anything other than a WorkpackDetailsViewModel or null is stored
+            // under this bindable property.
+            get => (WorkpackDetailsViewModel)GetValue(WorkpackDetailsViewModelProperty);
+            set => SetValue(WorkpackDetailsViewModelProperty, value);
+        }
+
+        public WorkpackDetailsView() {
+            // Builds the layout from markup, so named elements stay null until this runs.
+            InitializeComponent();
+        }
+    }
+}
