@@ -38,7 +38,7 @@ public static class EnumExtensions2
     {
         // Zero is treated as the unset member and shown as "N/A" without asking the localizer
         // service.
-        if (Convert.ToInt32(value) == 0)
+        if (Convert.ToInt64(value) == 0)
         {
             return "N/A";
         }

@@ -363,7 +363,7 @@ namespace RenreRix.Data
 			// because they mean "not set".
 			foreach (var flag in workpacks.Where(x => x.ExCertificationScheme != 0).Select(x => x.ExCertificationScheme).Distinct())
 			{
-				extProject.ExCertificationSchemes |= flag;
+				extProject.ExCertificationScheme |= flag;
 			};
 			foreach (var flag in workpacks.Where(x => x.Facility != 0).Select(x => x.Facility).Distinct())
 			{
@@ -396,7 +396,7 @@ namespace RenreRix.Data
 			extProject.NumberOfEquipment = equipmentList.Count();
 			foreach (var flag in equipmentList.Where(x => x.ExCertificationScheme != 0).Select(x => x.ExCertificationScheme).Distinct())
 			{
-				extProject.ExCertificationSchemes |= flag;
+				extProject.ExCertificationScheme |= flag;
 			};
 			foreach (var flag in equipmentList.Where(x => x.ExIndustry != 0).Select(x => x.ExIndustry).Distinct())
 			{

@@ -441,15 +441,15 @@ namespace RenreRix.Data.Entities
                     yield return "entity_validation_error_year_1900";
                 }
             }
-            if (GradeOfInspection == GradeOfInspection.Empty)
+            if (GradeOfInspection == 0)
             {
                 yield return "entity_validation_error_compulsory_grade_of_inspection";
             }
-            if (ExIndustry == ExIndustryType.Empty)
+            if (ExIndustry == 0)
             {
                 yield return "entity_validation_error_compulsory_exindustry";
             }
-            if (EquipmentDescriptionCategory == EquipmentDescriptionCategory.EmptyItem)
+            if (EquipmentDescriptionCategory == 0)
             {
                 yield return "entity_validation_error_compulsory_electriccalnonelectrical";
             }
@@ -467,7 +467,7 @@ namespace RenreRix.Data.Entities
         /// </summary>
         public IEnumerable<string> GetValidationWarningsLocalizationKeys(Workpack workpack)
         {
-            if (EquipmentGasGroup != GasGroupAreaType.Empty && !this.CheckGasGroup(workpack))
+            if (EquipmentGasGroup != 0 && !this.CheckGasGroup(workpack))
             {
                 yield return "entity_validation_warning_equipmentgasgroup";
             }

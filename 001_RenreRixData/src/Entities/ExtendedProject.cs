@@ -59,7 +59,7 @@ namespace RenreRix.Data.Entities
         [JsonIgnore]
         [XmlIgnore]
         [NotMapped]
-        public ExCertificationSchemes ExCertificationSchemes { get { return exCertificationSchemes; } set => SetProperty(ref exCertificationSchemes, value); }
+        public ExCertificationSchemes ExCertificationScheme { get { return exCertificationSchemes; } set => SetProperty(ref exCertificationSchemes, value); }
 
         [IgnoreDataMember]
         [JsonIgnore]

@@ -79,10 +79,10 @@ namespace RenreRix.Data.Entities
         [ITRField("W", 6, "Field#26", false, "Module", ITRFieldType.PrepopulatedTextBox)]
         public string Module { get => module; set => SetProperty(ref module, value); }
 
-        [ITRField("W", 7, "Field#27", false, "GA Drawing Number", ITRFieldType.PrepopulatedTextBox)]
+        [ITRField("W", 7, "Field#27", false, "HAC Drawing Number", ITRFieldType.PrepopulatedTextBox)]
         public string HacDrawingNumber { get => hacDrawingNumber; set => SetProperty(ref hacDrawingNumber, value); }
 
-        [ITRField("W", 8, "Field#28", false, "HAC Drawing Number", ITRFieldType.PrepopulatedTextBox)]
+        [ITRField("W", 8, "Field#28", false, "GA Drawing Number", ITRFieldType.PrepopulatedTextBox)]
         public string GaDrawingNumber { get => gaDrawingNumber; set => SetProperty(ref gaDrawingNumber, value); }
 
         [ITRField("W", 9, "Field#29", false, "System", ITRFieldType.TextBox)]
@@ -170,22 +170,22 @@ namespace RenreRix.Data.Entities
                 yield return "entity_validation_error_compulsory_workpack_id";
             }
 
-            if (GradeOfInspection == GradeOfInspection.None)
+            if (GradeOfInspection == 0)
             {
                 yield return "entity_validation_error_compulsory_grade_of_inspection";
             }
 
-            if (ExIndustry == ExIndustryType.None)
+            if (ExIndustry == 0)
             {
                 yield return "entity_validation_error_compulsory_exindustry";
             }
 
-            if (ExCertificationScheme == ExCertificationSchemes.None)
+            if (ExCertificationScheme == 0)
             {
                 yield return "entity_validation_error_compulsory_certification_scheme";
             }
 
-            if (TypeOfPlant == PlantType.None)
+            if (TypeOfPlant == PlantType.Unset)
             {
                 yield return "entity_validation_error_compulsory_facility";
             }

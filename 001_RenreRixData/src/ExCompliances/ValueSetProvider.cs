@@ -1,6 +1,4 @@
 using Ixdetix.Core.Models;
-using Essentials = RenreRix.Data.EssentialsKit.Generators;
-using Essentials2 = RenreRix.Data.EssentialsKit2.Generators;
 using RenreRix.Data.Entities;
 using System;
 using System.Collections.Generic;
@@ -177,7 +175,7 @@ namespace RenreRix.Data.ExCompliances
                     // with no set flags therefore keeps only ungrouped entries.
                     mapping = mapping.Where(x =>
                     {
-                        var groupName = Essentials2.EnumExtensions.GetDisplayAttribute(x.Key).GroupName?.Split(',');
+                        var groupName = EnumExtensions2.GetDisplayAttribute(x.Key).GroupName?.Split(',');
                         if (groupName == null)
                             return true;
 
@@ -195,7 +193,7 @@ namespace RenreRix.Data.ExCompliances
         public virtual Dictionary<TEnum, DisplayAttribute> GetOrderedValueMapping<TEnum>(string key)
             where TEnum : Enum
         {
-            return Essentials2.EnumExtensions.GetOrderedValueMapping<TEnum>();
+            return EnumExtensions2.GetOrderedValueMapping<TEnum>();
         }
     }
 }

@@ -12,7 +12,6 @@ using RenreRix.Data.Services;
 using MvvmCross;
 using MvvmCross.Localization;
 using Newtonsoft.Json;
-using Xamarin.Essentials;
 using Xamarin.Essentials.Interfaces;
 
 namespace RenreRix.Data.ImportExport

@@ -109,9 +109,9 @@ namespace RenreRix.Data.ImportExport
                     await uow.ProjectRepository.MergeAsync(project).ConfigureAwait(false);
 
                     // The cell must hold a JSON array of strings, as ExportAsync writes it; "[]"
-                    // means no questions.
-                    var projectQuestionStrings = importWorksheet.Cell(row, col).Value as string;
-                    var projectQuestions = JsonConvert.DeserializeObject<List<string>>(projectQuestionStrings).Select(x => new InspectionQuestion
+                    // or a blank cell means no questions.
+                    var projectQuestionStrings = importWorksheet.Cell(row, col).GetString();
+                    var projectQuestions = (JsonConvert.DeserializeObject<List<string>>(projectQuestionStrings) ?? new List<string>()).Select(x => new InspectionQuestion
                     {
                         ParentId = project.Id,
                         QuestionGroupHeader = textProvider.GetText(null, null, "inspection_question_custom_group_header_project"),
@@ -145,8 +145,8 @@ namespace RenreRix.Data.ImportExport
 
                     await uow.WorkpackRepository.MergeAsync(workpack).ConfigureAwait(false);
 
-                    var workpackQuestionStrings = importWorksheet.Cell(row, col).Value as string;
-                    var workpackQuestions = JsonConvert.DeserializeObject<List<string>>(workpackQuestionStrings).Select(x => new InspectionQuestion
+                    var workpackQuestionStrings = importWorksheet.Cell(row, col).GetString();
+                    var workpackQuestions = (JsonConvert.DeserializeObject<List<string>>(workpackQuestionStrings) ?? new List<string>()).Select(x => new InspectionQuestion
                     {
                         ParentId = workpack.Id,
                         QuestionGroupHeader = textProvider.GetText(null, null, "inspection_question_custom_group_header_workpack"),
@@ -171,7 +171,7 @@ namespace RenreRix.Data.ImportExport
                     }
 
                     // Equipment parent
-                    var equipmentParentMergeId = importWorksheet.Cell(row, col).Value as string;
+                    var equipmentParentMergeId = importWorksheet.Cell(row, col).GetString();
                     col++;
                     // A blank parent id means the equipment hangs directly under the workpack.
                     if (string.IsNullOrEmpty(equipmentParentMergeId))
@@ -180,7 +180,7 @@ namespace RenreRix.Data.ImportExport
                     }
                     else
                     {
-                        var equipments = await uow.EquipmentRepository.GetEntitiesForParentIdsAsync(new List<string> { workpack.Id });
+                        var equipments = await uow.EquipmentRepository.GetEntitiesForParentIdsAsync(new List<string> { workpack.Id }, false);
                         // The parent must already be stored under the same workpack, so its row
                         // has to come before the child's row. First throws otherwise, and the
                         // error is reported with this row and column. ExportAsync writes top-level
@@ -199,8 +199,8 @@ namespace RenreRix.Data.ImportExport
                     await uow.EquipmentRepository.MergeAsync(equipment).ConfigureAwait(false);
 
                     // Equipment question
-                    var equipmentQuestionStrings = importWorksheet.Cell(row, col).Value as string;
-                    var equipmentQuestions = JsonConvert.DeserializeObject<List<string>>(equipmentQuestionStrings).Select(x => new InspectionQuestion
+                    var equipmentQuestionStrings = importWorksheet.Cell(row, col).GetString();
+                    var equipmentQuestions = (JsonConvert.DeserializeObject<List<string>>(equipmentQuestionStrings) ?? new List<string>()).Select(x => new InspectionQuestion
                     {
                         ParentId = equipment.Id,
                         QuestionGroupHeader = textProvider.GetText(null, null, "inspection_question_custom_group_header_equipment"),
@@ -370,7 +370,7 @@ namespace RenreRix.Data.ImportExport
                         // Top-level equipment gets an empty string, which ImportAsync reads as
                         // "parent is the workpack". The lookup only searches the same workpack,
                         // matching how import resolves the parent.
-                        worksheet.Cell(row, col).Value = equipmentParent?.Equipment?.MergeId ?? string.Empty;
+                        worksheet.Cell(row, col).SetValue(equipmentParent?.Equipment?.MergeId ?? string.Empty);
                         col++;
 
                         var equipmentQuestions = JsonConvert.SerializeObject(equipmentContainer.Questions.Select(x => x.Question).ToList());
@@ -627,7 +627,8 @@ namespace RenreRix.Data.ImportExport
                     }
                     else
                     {
-                        cell.DataType = XLDataType.Text;
+                        cell.SetValue(value);
+                        return;
                     }
                 }
                 

@@ -14,7 +14,7 @@ namespace RenreRix.Data.ImportExport
     /// </summary>
     public interface IProjectImportExportService : IDisposable
     {
-        Task<string> CreateExcelTemplateAsync(CancellationToken cancellationToken);
+        Task<string> CreateExcelTemplateAsync(CancellationToken cancellationToken = default);
         Task<string> ExportProjectAsync(Project project, IEnumerable<Workpack> workpacks, UserDetails userDetails, ExportOptions options,
             IProgress<string> progressReport, CancellationToken cancellationToken);
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Ixdetix.Data.EF;
-using Ixdetix.Data.EF.Contexts;
 using RenreRix.Data;
 using RenreRix.Data.Contexts;
 using RenreRix.Data.Entities;

@@ -10,7 +10,6 @@ using RenreRix.Data.RemoteServices;
 using RenreRix.Data.RemoteServices.Models;
 using RenreRix.Data.RemoteServices.Models.StoreModels;
 using RenreRix.Data.Repositories;
-using Ixdetix.Core;
 using Ixdetix.Data.Azure;
 using Microsoft.Extensions.DependencyInjection;
 

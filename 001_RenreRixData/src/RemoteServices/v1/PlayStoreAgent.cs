@@ -153,7 +153,7 @@ namespace RenreRix.Data.RemoteServices.v1
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 // The configured form body takes the refresh token as its single placeholder.
                 var refreshContent = string.Format(configuration.DroidRefreshTokenContent, configuration.PlayRefreshToken);
-                var request = new HttpRequestMessage(HttpMethod.Post, "https://accounts.google.com/o/oauth2/token");
+                var request = new HttpRequestMessage(HttpMethod.Post, configuration.GoogleTokenUrl);
                 request.Content = new StringContent(refreshContent);
                 request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-www-form-urlencoded");
                 var response = await client.SendAsync(request);

@@ -1,6 +1,5 @@
 using Ixdetix.Data.RemoteServices;
 using Ixdetix.Data.RemoteServices.Models;
-using Ixdetix.Extensions;
 using RenreRix.Data.Messages;
 using RenreRix.Data.Services;
 using MvvmCross;

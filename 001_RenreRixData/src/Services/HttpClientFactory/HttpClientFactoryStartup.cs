@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Http;
 using System.Net.Http.Headers;
 using System;
-using Ixdetix;
 using System.Net.Http;
 
 namespace RenreRix.Data.Services.HttpClientFactory

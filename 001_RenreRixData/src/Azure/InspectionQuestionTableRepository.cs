@@ -1,0 +1,6 @@
+namespace RenreRix.Data.Azure
+{
+    public class InspectionQuestionTableRepository : IInspectionQuestionTableRepository
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ixdetix.Data.RemoteServices.Models
+{
+    public class Response<T> : Response
+    {
+        public T Data { get; set; }
+    }
+}

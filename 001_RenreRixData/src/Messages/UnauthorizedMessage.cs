@@ -1,0 +1,11 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace RenreRix.Data.Messages
+{
+    public class UnauthorizedMessage : MvxMessage
+    {
+        public UnauthorizedMessage(object sender) : base(sender)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace RenreRix.Data.Messages
+{
+    public class WorkpacksRefreshedMessage : MvxMessage
+    {
+        public WorkpacksRefreshedMessage(object sender) : base(sender)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ixdetix.ViewModels.Popups
+{
+    public class AlertModel
+    {
+        public string Message { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ixdetix.ViewModels.Popups
+{
+    public class QuestionViewModelParam
+    {
+        public string LocalizedQuestion { get; set; }
+    }
+}

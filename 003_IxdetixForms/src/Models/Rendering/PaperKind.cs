@@ -1,0 +1,7 @@
+namespace Ixdetix.Forms.Models.Rendering
+{
+    public enum PaperKind
+    {
+        A4
+    }
+}
