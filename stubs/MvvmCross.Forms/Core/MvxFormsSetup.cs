@@ -26,10 +26,13 @@ namespace MvvmCross.Forms.Core
 
         /// <summary>
         /// A new container with the MvvmCross services (dispatcher, log, messenger, navigation over
-        /// the pages of viewAssemblies), then the app's Initialize, the Forms application, the start
-        /// view model, and the application's start.
+        /// the pages of viewAssemblies), the platform's services (registerPlatformServices), then the
+        /// app's Initialize, the Forms application, the start view model, and the application's start.
         /// </summary>
-        public static async Task StartAsync(MvxApplication app, Func<Application> createFormsApplication, params Assembly[] viewAssemblies)
+        public static Task StartAsync(MvxApplication app, Func<Application> createFormsApplication, params Assembly[] viewAssemblies)
+            => StartAsync(app, createFormsApplication, null, viewAssemblies);
+
+        public static async Task StartAsync(MvxApplication app, Func<Application> createFormsApplication, Action<IMvxIoCProvider> registerPlatformServices, params Assembly[] viewAssemblies)
         {
             var ioc = MvxIoCProvider.Initialize();
             var dispatcher = new MvxFormsMainThreadDispatcher();
@@ -40,6 +43,7 @@ namespace MvvmCross.Forms.Core
             ioc.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
             Presenter = new MvxFormsPagePresenter(viewAssemblies);
             ioc.RegisterSingleton<IMvxNavigationService>(Presenter);
+            registerPlatformServices?.Invoke(ioc);
 
             app.Initialize();
             var formsApplication = createFormsApplication();

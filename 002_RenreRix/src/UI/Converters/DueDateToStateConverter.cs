@@ -17,8 +17,8 @@ namespace RenreRix.UI.Converters
                 return dateTime.GetOverdueState();
             }
 
-            // Anything else, including null, is shown as UpcomingOverdue.
-            return OverdueState.UpcomingOverdue;
+            // Anything else, including null, is shown as Upcoming.
+            return OverdueState.Upcoming;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using Ixdetix;
-using RenreRix.Data.RemoteServices.Api;
 using RenreRix.Data.Services;
 using MvvmCross;
 using MvvmCross.Localization;

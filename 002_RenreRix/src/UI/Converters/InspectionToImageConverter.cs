@@ -10,14 +10,14 @@ namespace RenreRix.UI.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Values of an unknown type show the not-finished icon.
-            var result = InspectionResult.Unknown;
+            var result = InspectionResult.NotSet;
             if (value is Inspection inspection)
             {
                 result = inspection.Result;
                 // Results of inspections that are not closed are not shown yet.
-                if (inspection.State != InspectionState.Closed)
+                if (inspection.State != InspectionState.ClosedLocal)
                 {
-                    result = InspectionResult.Unknown;
+                    result = InspectionResult.NotSet;
                 }
             }
             else if (value is Equipment equipment)
@@ -32,13 +32,13 @@ namespace RenreRix.UI.Converters
             object img;
             switch (result)
             {
-                case InspectionResult.Passed:
+                case InspectionResult.Ok:
                     Application.Current.Resources.TryGetValue("IconStatePassed", out img);
                     break;
                 case InspectionResult.Failed:
                     Application.Current.Resources.TryGetValue("IconStateFailed", out img);
                     break;
-                case InspectionResult.Unknown:
+                case InspectionResult.NotSet:
                 default:
                     Application.Current.Resources.TryGetValue("IconStateNotFinishedYet", out img);
                     break;

@@ -16,16 +16,16 @@ namespace RenreRix.UI.Converters
 
                 switch (state)
                 {
-                    case OverdueState.Green:
+                    case OverdueState.Done:
                         Application.Current.Resources.TryGetValue("OverlayLightBackgroundColor", out underlayColorO);
                         break;
-                    case OverdueState.UpcomingOverdue:
+                    case OverdueState.Upcoming:
                         Application.Current.Resources.TryGetValue("OverdueUpcomingColor", out underlayColorO);
                         break;
-                    case OverdueState.InAMonth:
+                    case OverdueState.OverdueInMonth:
                         Application.Current.Resources.TryGetValue("OverdueInMonthColor", out underlayColorO);
                         break;
-                    case OverdueState.MoreThanAMonth:
+                    case OverdueState.OverdueMoreThanMonth:
                         Application.Current.Resources.TryGetValue("OverdueMoreThanMonthColor", out underlayColorO);
                         break;
                 }

@@ -22,8 +22,8 @@ namespace RenreRix.UI.Extensions
                 ProductId = purchase.ProductId,
                 AutoRenewing = purchase.AutoRenewing,
                 PurchaseToken = purchase.PurchaseToken,
-                State = purchase.State,
-                ConsumptionState = purchase.ConsumptionState,
+                State = (PurchaseState)purchase.State,
+                ConsumptionState = (ConsumptionState)purchase.ConsumptionState,
                 Payload = purchase.Payload
             };
         }

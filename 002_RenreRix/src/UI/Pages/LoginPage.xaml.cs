@@ -58,11 +58,11 @@ namespace RenreRix.UI.Pages
 
             if (value?.Contains("teszt") == true || value?.Contains("test") == true)
             {
-                service.Endpoint = "https://admin-uat.example";
+                service.Endpoint = Endpoints.ApiServiceUrlTest;
             }
             else
             {
-                service.Endpoint = "https://backend.example";
+                service.Endpoint = Endpoints.ApiServiceUrlProd;
             }
 
             DevSettingsLabel.IsVisible = false;

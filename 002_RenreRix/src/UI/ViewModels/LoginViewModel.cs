@@ -126,7 +126,8 @@ namespace RenreRix.UI.ViewModels
                             // delete DB
                             Settings.Instance.LastAcceptedPreWorkQuestionnaireDate = default;
                             // The database file is deleted before registration, so registration
-                            // recreates it empty.
+                            // recreates it empty; pooled connections would keep using the old file.
+                            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
                             System.IO.File.Delete(ModuleRegistry.GetDatabaseFilePath(Mvx.IoCProvider));
 
                             //delete project specific data, like images
@@ -161,6 +162,7 @@ namespace RenreRix.UI.ViewModels
                 // wiped.
                 Settings.Instance.AccessToken = user.IdToken;
                 Settings.Instance.UserData = userDetails;
+                Settings.Instance.LastLoginEmail = userDetails.Email;
                 #endregion
                 await NavigationService.Navigate<ProjectsViewModel>();
                 user = null;

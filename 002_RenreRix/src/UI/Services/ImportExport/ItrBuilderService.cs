@@ -1,7 +1,6 @@
 using Ixdetix.Forms.Models.Rendering;
 using Ixdetix.Forms.Services;
 using RenreRix.Data.ImportExport;
-using RenreRix.Data.ImportExport.Itr.v2;
 using RenreRix.Data.Repositories;
 using RenreRix.Data.Services;
 using MvvmCross;

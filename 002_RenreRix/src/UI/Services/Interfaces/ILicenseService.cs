@@ -1,5 +1,4 @@
 using RenreRix.Data.RemoteServices.Models;
-using RenreRix.Data.RemoteServices.Models.CommonModels;
 using RenreRix.Data.RemoteServices.Models.StoreModels;
 using System.Threading.Tasks;
 
@@ -14,6 +13,6 @@ namespace RenreRix.UI.Services.Interfaces
         /// Checks the device loclal permission for use of app.
         /// </summary>
         /// <returns>Permission object.</returns>
-        Task<(InAppBillingPurchase, InventoryAndHistory, bool)> CheckLicenseAsync();
+        Task<(InAppBillingPurchase purchase, InventoryAndHistory inventoryAndHistory, bool hasLicense)> CheckLicenseAsync();
     }
 }
