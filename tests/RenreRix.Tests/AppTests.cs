@@ -19,59 +19,10 @@ using Xunit;
 
 namespace RenreRix.Tests
 {
-    /// <summary>
-    /// The app started as the host starts it, against the stand-in API server, driven through the
-    /// phone's screen: sign-in and the projects list.
-    /// </summary>
-    public class AppTests : IClassFixture<RemoteTests.Server>, IDisposable
+    /// <summary>Sign-in and the projects list.</summary>
+    public class AppTests : AppTestBase
     {
-        private readonly string endpoint;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "renrerix-app-" + Guid.NewGuid().ToString("N"));
-        private PhoneScreen screen;
-        private int askedEmails;
-
-        public AppTests(RemoteTests.Server server) => endpoint = server.App.Urls.First() + "/";
-
-        private static Page Top => MvxFormsSetup.Presenter.TopPage;
-
-        private static ProjectsViewModel Projects => (ProjectsViewModel)Top.BindingContext;
-
-        private async Task StartAsync() => screen = await PhoneHost.StartAsync(folder, endpoint);
-
-        private Task<string> Run(string command) => screen.RunAsync(command);
-
-        private async Task SignInAsync(string email)
-        {
-            B2CAuthenticationService.AskEmail = () =>
-            {
-                askedEmails++;
-                return Task.FromResult(email);
-            };
-            await Run("tap Accept");
-            await Run("tap Log in");
-        }
-
-        private static async Task AddProjectsAsync(params string[] names)
-        {
-            using var repository = Mvx.IoCProvider.Resolve<IProjectRepository>();
-            foreach (var name in names)
-            {
-                await repository.InsertAsync(new Project { Name = name, MergeId = name.ToUpperInvariant(), ClientName = "Acme" });
-            }
-        }
-
-        private static async Task<string[]> StoredProjectsAsync()
-        {
-            using var repository = Mvx.IoCProvider.Resolve<IProjectRepository>();
-            return (await repository.GetAsync()).Select(p => p.Name).OrderBy(n => n).ToArray();
-        }
-
-        public void Dispose()
-        {
-            Connectivity.Offline = false;
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            try { Directory.Delete(folder, true); } catch (IOException) { }
-        }
+        public AppTests(RemoteTests.Server server) : base(server) { }
 
         [Fact]
         public async Task Start_ShowsLoginWithTermsButtonsAndLogin()
