@@ -9,6 +9,7 @@ using Ixdetix.Forms.Services.Interfaces;
 using MvvmCross.Forms.Core;
 using MvvmCross.IoC;
 using RenreRix.Host.Platform;
+using RenreRix.UI.Services.Interfaces;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -37,15 +38,28 @@ namespace RenreRix.Host
             ioc.RegisterSingleton<IImageResizer>(new HostImageResizer());
             ioc.RegisterSingleton<IDiagnosticsStorage>(diagnostics);
             ioc.RegisterSingleton<IDiagnosticsPlatformInformationProvider>(diagnostics);
+            ioc.RegisterSingleton<IBarcodeScannerService>(new HostBarcodeScanner());
         }
     }
 
     /// <summary>
-    /// The barcode scanner: the host's scan command sets the code the next scan reads. The app has no scanner
-    /// package yet; its scan commands are to read NextCode.
+    /// The barcode scanner: the host's scan command sets the code the next scan reads.
     /// </summary>
     public static class Scanner
     {
         public static string NextCode { get; set; }
+    }
+
+    /// <summary>
+    /// The app's scanner service: a scan reads the code the host was given, once.
+    /// </summary>
+    public class HostBarcodeScanner : IBarcodeScannerService
+    {
+        public Task<string> ScanAsync()
+        {
+            var code = Scanner.NextCode;
+            Scanner.NextCode = null;
+            return Task.FromResult(code);
+        }
     }
 }

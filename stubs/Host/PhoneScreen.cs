@@ -9,6 +9,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -72,6 +73,12 @@ namespace RenreRix.Host
             var verb = (space < 0 ? line : line.Substring(0, space)).ToLowerInvariant();
             var rest = space < 0 ? "" : line.Substring(space + 1).Trim();
             var before = TopPage;
+            List<Task> earlier;
+            lock (running)
+            {
+                // An earlier command still running waits for the user on its page (an editor it opened).
+                earlier = running.ToList();
+            }
             string message = null;
             try
             {
@@ -122,7 +129,7 @@ namespace RenreRix.Host
             {
                 message = Error(exception);
             }
-            await SettleAsync(before);
+            await SettleAsync(before, earlier);
             var answer = new StringBuilder();
             while (notices.TryDequeue(out var notice))
             {
@@ -174,8 +181,7 @@ namespace RenreRix.Host
             {
                 prompts.Remove(prompt);
             }
-            answer();
-            return null;
+            return Complete(answer);
         }
 
         private void OnSoftNotification(object sender, string text) => notices.Enqueue("Notice: " + text);
@@ -254,7 +260,7 @@ namespace RenreRix.Host
 
         // Waits until the screen has not changed for a while and the app is done: its commands finished, or the
         // user is to answer (an alert, a popup, another page); a busy page keeps it waiting.
-        private async Task SettleAsync(Page before)
+        private async Task SettleAsync(Page before, List<Task> earlier)
         {
             var start = DateTime.UtcNow;
             string last = null;
@@ -281,7 +287,7 @@ namespace RenreRix.Host
                         notices.Enqueue(Error(failed.Exception));
                     }
                     running.RemoveAll(t => t.IsCompleted);
-                    working = running.Count > 0;
+                    working = running.Except(earlier).Any();
                 }
                 var top = TopPage;
                 var waitsForUser = TopPrompt != null || top != before || MvxFormsSetup.Presenter?.ModalStack.Count > 0;
@@ -325,7 +331,7 @@ namespace RenreRix.Host
                 return null;
             }
             var type = executeAsync.GetParameters()[0].ParameterType;
-            var argument = type.IsInstanceOfType(parameter) || parameter == null && !type.IsValueType ? parameter : type.IsValueType ? Activator.CreateInstance(type) : null;
+            var argument = type.IsInstanceOfType(parameter) ? parameter : type.IsValueType ? Activator.CreateInstance(type) : null;
             return (Task)executeAsync.Invoke(command, new[] { argument });
         }
 
@@ -395,16 +401,10 @@ namespace RenreRix.Host
             }
             foreach (var toolbarItem in page.ToolbarItems)
             {
-                items.Add(new Item { Kind = "toolbar", Text = toolbarItem.Text, Enabled = toolbarItem.IsEnabled, Tap = () => toolbarItem.Command != null ? Run(toolbarItem.Command, toolbarItem.CommandParameter) : Activate(toolbarItem) });
+                items.Add(new Item { Kind = "toolbar", Text = toolbarItem.Text, Enabled = toolbarItem.IsEnabled, Tap = () => toolbarItem.Command != null ? Run(toolbarItem.Command, toolbarItem.CommandParameter) : Complete(((IMenuItemController)toolbarItem).Activate) });
             }
             Walk(page, 0, null, items);
             return items;
-        }
-
-        private static Task Activate(MenuItem item)
-        {
-            ((IMenuItemController)item).Activate();
-            return null;
         }
 
         private static void AddLabel(List<Item> items, string text, int depth, Item container)
@@ -482,7 +482,7 @@ namespace RenreRix.Host
                 var rowItem = new Item { Kind = "row", Holds = true, Depth = depth, Container = container, Enabled = view.IsEnabled };
                 if (selectable != null && selectable.SelectionMode != SelectionMode.None)
                 {
-                    rowItem.Tap = () => Select(selectable, row);
+                    rowItem.Tap = () => Complete(() => Select(selectable, row));
                 }
                 items.Add(rowItem);
                 var content = Template(view.ItemTemplate, row, view)?.CreateContent();
@@ -509,7 +509,7 @@ namespace RenreRix.Host
                 cell.BindingContext = rows[index];
                 cell.Parent = list;
                 var tapped = index;
-                var rowItem = new Item { Kind = "row", Holds = true, Depth = depth, Container = container, Enabled = list.IsEnabled, Tap = () => NotifyRowTapped(list, tapped, cell) };
+                var rowItem = new Item { Kind = "row", Holds = true, Depth = depth, Container = container, Enabled = list.IsEnabled, Tap = () => Complete(() => list.NotifyRowTapped(tapped, cell)) };
                 items.Add(rowItem);
                 if (cell is ViewCell viewCell)
                 {
@@ -524,13 +524,7 @@ namespace RenreRix.Host
             WalkExtra(list.Footer, depth, container, items);
         }
 
-        private static Task NotifyRowTapped(ListView list, int index, Cell cell)
-        {
-            list.NotifyRowTapped(index, cell);
-            return null;
-        }
-
-        private static Task Select(SelectableItemsView view, object row)
+        private static void Select(SelectableItemsView view, object row)
         {
             if (view.SelectionMode == SelectionMode.Multiple)
             {
@@ -541,7 +535,6 @@ namespace RenreRix.Host
                 view.SelectedItem = null;
                 view.SelectedItem = row;
             }
-            return null;
         }
 
         private static List<object> Rows(IEnumerable source, bool grouped) =>
@@ -556,11 +549,11 @@ namespace RenreRix.Host
             {
                 case Label label:
                     var text = label.Text ?? label.FormattedText?.ToString();
-                    return string.IsNullOrWhiteSpace(text) ? Tappable(element, "label", text) : new Item { Kind = "label", Text = text };
+                    return Tappable(element, "label", text) ?? (string.IsNullOrWhiteSpace(text) ? null : new Item { Kind = "label", Text = text });
                 case Button button:
-                    return new Item { Kind = "button", Text = button.Text ?? SourceName(button.ImageSource), Name = button.StyleId, Tap = () => button.Command != null ? Run(button.Command, button.CommandParameter) : Click(button) };
+                    return new Item { Kind = "button", Text = button.Text ?? SourceName(button.ImageSource), Name = button.StyleId, Tap = () => button.Command != null ? Run(button.Command, button.CommandParameter) : Complete(button.SendClicked) };
                 case ImageButton imageButton:
-                    return new Item { Kind = "image button", Text = SourceName(imageButton.Source), Name = imageButton.StyleId, Tap = () => imageButton.Command != null ? Run(imageButton.Command, imageButton.CommandParameter) : Click(imageButton) };
+                    return new Item { Kind = "image button", Text = SourceName(imageButton.Source), Name = imageButton.StyleId, Tap = () => imageButton.Command != null ? Run(imageButton.Command, imageButton.CommandParameter) : Complete(imageButton.SendClicked) };
                 case Entry entry:
                     return new Item { Kind = "entry", Name = entry.StyleId, Hint = entry.Placeholder, Text = entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text ?? "", Type = value =>
                     {
@@ -599,8 +592,6 @@ namespace RenreRix.Host
                         }
                         return index >= 0;
                     } };
-                case DatePicker datePicker:
-                    return new Item { Kind = "date", Name = datePicker.StyleId, Text = datePicker.Date.ToShortDateString() };
                 case ActivityIndicator indicator:
                     return indicator.IsRunning ? new Item { Kind = "working…" } : null;
                 case WebView webView:
@@ -624,10 +615,6 @@ namespace RenreRix.Host
             return new Item { Kind = kind, Text = text ?? image, Name = element.StyleId, Holds = true, Tap = () => gesture.Command != null ? Run(gesture.Command, gesture.CommandParameter) : Complete(() => gesture.SendTapped((View)element)) };
         }
 
-        private static Task Click(Button button) => Complete(button.SendClicked);
-
-        private static Task Click(ImageButton button) => Complete(button.SendClicked);
-
         private static Task Complete(Action action)
         {
             action();
@@ -640,6 +627,9 @@ namespace RenreRix.Host
             return text.Length > 300 ? text.Substring(0, 300) + "…" : text;
         }
 
+        // The resources of merged dictionaries, which Forms keeps to itself.
+        private static readonly PropertyInfo MergedResources = typeof(ResourceDictionary).GetProperty("MergedResources", BindingFlags.Instance | BindingFlags.NonPublic);
+
         // An image is named by its resource key in the app's resources, else by its file.
         private static string SourceName(ImageSource source)
         {
@@ -647,21 +637,9 @@ namespace RenreRix.Host
             {
                 return null;
             }
-            var key = Keys(Application.Current.Resources).FirstOrDefault(p => ReferenceEquals(p.Value, source)).Key;
+            var resources = Application.Current.Resources;
+            var key = resources.Concat((IEnumerable<KeyValuePair<string, object>>)MergedResources.GetValue(resources)).FirstOrDefault(p => ReferenceEquals(p.Value, source)).Key;
             return key ?? (source as FileImageSource)?.File ?? (source as UriImageSource)?.Uri?.ToString();
-        }
-
-        // Enumerated one by one: a dictionary's own collection members leave out its merged dictionaries.
-        private static IEnumerable<KeyValuePair<string, object>> Keys(ResourceDictionary resources)
-        {
-            foreach (var pair in resources)
-            {
-                yield return pair;
-            }
-            foreach (var pair in resources.MergedDictionaries.SelectMany(Keys))
-            {
-                yield return pair;
-            }
         }
 
         private class Item

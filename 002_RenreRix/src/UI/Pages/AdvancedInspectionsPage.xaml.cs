@@ -1,6 +1,5 @@
 using MvvmCross.Forms.Presenters.Attributes;
 using System.ComponentModel;
-using RenreRix.UI.Services.Impls.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using RenreRix.Data.Entities;

@@ -40,6 +40,7 @@ namespace RenreRix.UI.Pages
         void Reset_Clicked(object sender, EventArgs e)
         {
             var databasePath = ModuleRegistry.GetDatabaseFilePath(Mvx.IoCProvider);
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
             File.Delete(databasePath);
             ModuleRegistry.RegistertDatabase(Mvx.IoCProvider);
         }

@@ -1,5 +1,4 @@
 using Ixdetix;
-using RenreRix.UI.Resx;
 using RenreRix.UI.Services;
 using RenreRix.UI.ViewModels;
 using MvvmCross.Base;

@@ -4,25 +4,18 @@ using System.Linq;
 using System.Threading.Tasks;
 using Ixdetix;
 using Ixdetix.Data;
-using Ixdetix.Helpers.Networking;
-using Ixdetix.Data.Entities.Attributes;
 using Ixdetix.Forms.UiModels;
 using Ixdetix.ViewModels;
 using Ixdetix.ViewModels.Popups;
-using Essential.Abstractions.Logging;
 using RenreRix.Data;
 using RenreRix.Data.Azure.Entities;
 using RenreRix.Data.ImportExport;
 using RenreRix.Data.Entities;
-using RenreRix.Data.Entities.Behaviors;
 using RenreRix.Data.ExCompliances;
 using RenreRix.Data.Repositories;
 using RenreRix.Data.RemoteServices;
-using RenreRix.UI.InAppParams;
-using RenreRix.UI.Resources;
 using RenreRix.UI.Services.Interfaces;
 using RenreRix.UI.UiModels;
-using RenreRix.UI.Utility;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -41,7 +34,7 @@ namespace RenreRix.UI.ViewModels
     public abstract class AInspectionViewModelBase : ARenrerixEditorViewModel<Inspection, IInspectionRepository>
     {
         private bool saved;
-        private MvvmCross.ViewModels.MvxObservableCollection<RenreRix.UI.UiModels.AInspectionUiModel> questions;
+        private MvvmCross.ViewModels.MvxObservableCollection<RenreRix.UI.UiModels.AInspectionUiModel> questions = new MvxObservableCollection<AInspectionUiModel>();
         private readonly ILicenseService licenseService;
         private readonly IProfileRemoteService profileRemoteService;
 
@@ -53,6 +46,12 @@ namespace RenreRix.UI.ViewModels
         private IMvxAsyncCommand<InspectionAnswer> showAllAttachmentsCommand;
         private IMvxAsyncCommand<InspectionAnswer> takePhotoCommand;
 
+        protected AInspectionViewModelBase(IMvxLogProvider logProvider, IMvxNavigationService navigationService, ILicenseService licenseService, IProfileRemoteService profileRemoteService)
+            : base(logProvider, navigationService)
+        {
+            this.licenseService = licenseService;
+            this.profileRemoteService = profileRemoteService;
+        }
 
         /// <summary>
         /// After the first save in Initialize, the `saved` flag keeps a new inspection in editing
@@ -60,7 +59,7 @@ namespace RenreRix.UI.ViewModels
         /// </summary>
         public override bool IsEditing => base.IsEditing || saved;
 
-        public bool IsOpen => Entity.State != InspectionState.ReadOnly;
+        public bool IsOpen => Entity.State != InspectionState.ClosedLocal;
 
         public override DateTime DueDate => workpack?.DueDate ?? DateTime.Today;
 
@@ -72,7 +71,7 @@ namespace RenreRix.UI.ViewModels
             set => SetProperty(ref equipment, value);
         }
 
-        public IEnumerable<FaultCategoryType> FaultCategories { get; }
+        public IEnumerable<FaultCategoryType> FaultCategories { get; } = Enum.GetValues(typeof(FaultCategoryType)).Cast<FaultCategoryType>().ToList();
 
         public MvxObservableCollection<AInspectionUiModel> Questions
         {
@@ -88,12 +87,12 @@ namespace RenreRix.UI.ViewModels
         public IEnumerable<InspectionUiModel> QuestionsOnly => Questions.OfType<InspectionUiModel>().ToList();
 
         /// <summary>
-        /// Returns the first question still answered Undefined, or null when every question has an
+        /// Returns the first question still answered NotSet, or null when every question has an
         /// answer.
         /// </summary>
-        public InspectionUiModel LastUnansweredQuestion => QuestionsOnly?.FirstOrDefault(x => x.InspectionAnswer.InspectionResult == InspectionResult.Undefined);
+        public InspectionUiModel LastUnansweredQuestion => QuestionsOnly?.FirstOrDefault(x => x.InspectionAnswer.InspectionResult == InspectionResult.NotSet);
 
-        public bool IsReadonly => Entity.State == InspectionState.ReadOnly;
+        public bool IsReadonly => Entity.State == InspectionState.ClosedLocal;
 
         public IMvxAsyncCommand<InspectionAnswer> ShowAllAttachmentsCommand => showAllAttachmentsCommand ?? (showAllAttachmentsCommand = new MvxAsyncCommand<InspectionAnswer>(ExecuteShowAllAttachmentsCommandAsync));
 
@@ -138,6 +137,8 @@ namespace RenreRix.UI.ViewModels
 
                 using (var uow = Mvx.IoCProvider.Resolve<IUnitOfWork>())
                 {
+                    // The grade chosen when starting is kept on the equipment.
+                    await uow.EquipmentRepository.UpdateAsync(Equipment).ConfigureAwait(false);
                     IEnumerable<BaseEntity> parents =
                         await uow.GetParentsForEntityAsync(Equipment);
                     List<InspectionQuestion> questionList =
@@ -172,7 +173,7 @@ namespace RenreRix.UI.ViewModels
         {
             // Leaving an open inspection asks the user to confirm. A dismissed dialog or a null
             // result counts as "no" and keeps the user on the screen.
-            if (Entity.State != InspectionState.ReadOnly)
+            if (Entity.State != InspectionState.ClosedLocal)
             {
                 if (!(await NavigationService
                         .Navigate<QuestionViewModel, QuestionViewModelParam, DialogButtonUiModel>(new QuestionViewModelParam
@@ -246,14 +247,14 @@ namespace RenreRix.UI.ViewModels
 
 
         /// <summary>
-        /// The inspection can be closed only when it is Active and every question has a
-        /// non-Undefined answer. Otherwise the user sees the "cannot close" alert.
+        /// The inspection can be closed only when it is Created and every question has an
+        /// answer other than NotSet. Otherwise the user sees the "cannot close" alert.
         /// </summary>
         protected override async Task ExecuteSaveCommandAsync()
         {
-            if (Entity.State == InspectionState.Active)
+            if (Entity.State == InspectionState.Created)
             {
-                if (QuestionsOnly?.All(x => x.InspectionAnswer.InspectionResult != InspectionResult.Undefined) ?? false)
+                if (QuestionsOnly?.All(x => x.InspectionAnswer.InspectionResult != InspectionResult.NotSet) ?? false)
                 {
                     var confirmation = (await NavigationService
                                 .Navigate<QuestionViewModel, QuestionViewModelParam, DialogButtonUiModel>(
@@ -265,17 +266,18 @@ namespace RenreRix.UI.ViewModels
                     
                     if (confirmation ?? false)
                     {
-                        Entity.State = InspectionState.ReadOnly;
+                        Entity.State = InspectionState.ClosedLocal;
                         // Since every answer is defined by this point, LastUnansweredQuestion
                         // resolves to null and so AbandonedAnswerId is cleared.
                         Entity.AbandonedAnswerId = LastUnansweredQuestion?.InspectionAnswer?.Id;
-                        // Any Undefined answer gives Undefined, otherwise any Fail gives Fail,
-                        // otherwise the result is Pass. For example, 10 passes and 1 fail give
-                        // Fail.
-                        Entity.Result = QuestionsOnly?.Any(x => x.InspectionAnswer.InspectionResult == InspectionResult.Undefined) ?? false
-                            ? InspectionResult.Undefined
-                            : (QuestionsOnly?.Any(x => x.InspectionAnswer.InspectionResult == InspectionResult.Fail) ?? false ? InspectionResult.Fail : InspectionResult.Pass);
-                        // The state is already ReadOnly at this point, so the back handler skips
+                        // Any NotSet answer gives NotSet, otherwise any Failed gives Failed,
+                        // otherwise the result is Ok. For example, 10 passes and 1 fail give
+                        // Failed.
+                        Entity.Result = QuestionsOnly?.Any(x => x.InspectionAnswer.InspectionResult == InspectionResult.NotSet) ?? false
+                            ? InspectionResult.NotSet
+                            : (QuestionsOnly?.Any(x => x.InspectionAnswer.InspectionResult == InspectionResult.Failed) ?? false ? InspectionResult.Failed : InspectionResult.Ok);
+                        Equipment.ResultOfLastInspection = Entity.Result;
+                        // The state is already ClosedLocal at this point, so the back handler skips
                         // its discard question and goes straight to saving and navigating.
                         await ExecuteBackPressedCommandAsync().ConfigureAwait(false);
                     }
@@ -313,7 +315,7 @@ namespace RenreRix.UI.ViewModels
                 CreatedOn = DateTime.UtcNow, 
                 DataOrigin = $"{DeviceInfo.Platform} - {Version} ({DeviceInfo.DeviceType})",
                 ParentId = Equipment.Id,
-                State = InspectionState.Active
+                State = InspectionState.Created
                 
             };
             entity.SetEquipment(Equipment); 

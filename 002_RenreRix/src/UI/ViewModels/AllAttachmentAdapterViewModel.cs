@@ -13,9 +13,9 @@ namespace RenreRix.UI.ViewModels
         }
 
         /// <summary>
-        /// All four flags are combined so the adapter covers every attachment kind.
+        /// All flags are combined so the adapter covers every attachment kind.
         /// </summary>
-        protected override AttachmentType Type => AttachmentType.Image | AttachmentType.Audio | AttachmentType.Video | AttachmentType.File;
+        protected override AttachmentType Type => AttachmentType.All;
 
         public override Expression<Func<Attachment, bool>> CreateFilter()
         {

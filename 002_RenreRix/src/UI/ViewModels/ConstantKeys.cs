@@ -4,15 +4,15 @@ namespace RenreRix.UI.ViewModels {
     /// </summary>
     public static class ConstantKeys {
         /// <summary>
-        /// Equipmnet filter all key
+        /// Equipment filter key
         /// </summary>
-        public const string EquipmentFilterKey = "All";
+        public const string EquipmentFilterKey = "EquipmentFilter";
 
         /// <summary>
         /// Shared string keys for filters, columns and field selectors; the values must match the
         /// names used where they are looked up.
         /// </summary>
-        public const string DisplayColumnKey = "MergeId";
+        public const string DisplayColumnKey = "DisplayColumn";
 
         /// <summary>
         /// Keys for facility and plant fields.

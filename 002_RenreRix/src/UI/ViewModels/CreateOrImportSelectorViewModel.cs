@@ -4,16 +4,12 @@ namespace RenreRix.UI.ViewModels
     using System.Threading;
     using System.Threading.Tasks;
     using Ixdetix;
-    using Ixdetix.Data.Extensions;
-    using Ixdetix.Enums;
     using Ixdetix.Forms.UiModels;
-    using Ixdetix.Forms.Utilities;
     using Ixdetix.ViewModels;
     using Ixdetix.ViewModels.Popups;
     using RenreRix.Data.Entities;
     using RenreRix.Data.ImportExport;
     using RenreRix.Data.ImportExport.Exceptions;
-    using RenreRix.UI.Tools;
     using RenreRix.UI.ViewModels.Popups;
     using MvvmCross;
     using MvvmCross.Commands;
@@ -63,7 +59,7 @@ namespace RenreRix.UI.ViewModels
 
                 switch (arg)
                 {
-                    case ProjectSelectorType.AllUsers:
+                    case ProjectSelectorType.Create:
                         result.Project = null;
                         result.IsCancelled = false;
                         break;
@@ -102,7 +98,7 @@ namespace RenreRix.UI.ViewModels
             await this.Close(this, result).ConfigureAwait(false);
         }
 
-        protected virtual async Task ExecuteExportExcelTemplateCommandAsync()
+        public virtual async Task ExecuteExportExcelTemplateCommandAsync()
         {
             var cancellationToken = new CancellationTokenSource();
 
@@ -206,7 +202,7 @@ namespace RenreRix.UI.ViewModels
                 Logger.TrackError(e);
 
                 await NavigationService.Close(importViewModel).ConfigureAwait(false);
-                await ShowAlert(string.Format(TextProvider.GetText(null, null, "error_excel_import", e.Row, e.Col, e.Message)), true).ConfigureAwait(false);
+                await ShowAlert(string.Format(TextProvider.GetText(null, null, "error_excel_import"), e.Row, e.Col, e.Message), true).ConfigureAwait(false);
             }
             catch (Exception e)
             {

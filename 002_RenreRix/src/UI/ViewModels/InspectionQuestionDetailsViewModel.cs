@@ -1,9 +1,9 @@
 using System.Threading.Tasks;
 using System;
+using System.Linq;
 using Ixdetix;
 using Ixdetix.Data;
 using Ixdetix.ViewModels;
-using Essential.Abstractions.Logging;
 using RenreRix.UI.Exceptions;
 using MvvmCross;
 using MvvmCross.Navigation;
@@ -48,7 +48,7 @@ namespace RenreRix.UI.ViewModels
         {
             // A new question takes its parent's id and a group header chosen by the parent's type.
             // If the parent is none of the three types, no header is set.
-            if (this.Entity == null)
+            if (!this.IsEditing)
             {
                 this.Entity = new InspectionQuestion {ParentId = ParentEntity.Id};
                 if (this.ParentEntity is Equipment)
@@ -123,6 +123,21 @@ namespace RenreRix.UI.ViewModels
         }
 
         protected override string DuplicateErrorMessageId => "entity_validation_error_question_duplicated";
+
+        /// <summary>
+        /// Shows a missing question text, or else the same question stored for the same owner.
+        /// </summary>
+        protected override async Task<bool> ValidateShowValidationErrorsAsync()
+        {
+            var keys = Entity.GetValidationErrorsLocalizationKeys().ToList();
+            using (var repository = Mvx.IoCProvider.Resolve<IInspectionQuestionRepository>())
+            {
+                var stored = keys.Count == 0 ? await repository.GetMergableEntityAsync(Entity) : null;
+                if (stored != null && stored.Id != Entity.Id) keys.Add(DuplicateErrorMessageId);
+            }
+            if (keys.Count > 0) await ShowAlert(string.Join("\n", keys.Select(x => TextProvider.GetText(x))), true);
+            return keys.Count == 0;
+        }
 
     }
 }

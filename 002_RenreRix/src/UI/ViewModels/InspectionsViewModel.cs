@@ -5,7 +5,6 @@ using RenreRix.Data;
 using RenreRix.Data.Entities;
 using RenreRix.Data.Repositories;
 using RenreRix.UI.Extensions;
-using RenreRix.UI.Models;
 using MvvmCross;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;

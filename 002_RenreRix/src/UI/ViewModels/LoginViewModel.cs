@@ -132,9 +132,8 @@ namespace RenreRix.UI.ViewModels
 
                             //delete project specific data, like images
                             var path = $"{FileSystem.AppDataDirectory}/attachments";
-                            var directory = new DirectoryInfo(path);
-                            // GetFiles lists only the top-level files. If the directory is missing
-                            // it throws, and the catch below handles that.
+                            var directory = Directory.CreateDirectory(path);
+                            // GetFiles lists only the top-level files.
                             foreach (var file in directory.GetFiles())
                             {
                                 file.Delete();

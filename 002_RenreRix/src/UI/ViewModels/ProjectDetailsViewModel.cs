@@ -12,7 +12,6 @@ using Ixdetix.ViewModels.Popups;
 using RenreRix.Data;
 using RenreRix.Data.Azure.Entities;
 using RenreRix.Data.Entities;
-using RenreRix.Data.Entities.Enums;
 using RenreRix.Data.ExCompliances;
 using RenreRix.Data.ImportExport;
 using RenreRix.Data.ImportExport.Exceptions;
@@ -55,8 +54,6 @@ namespace RenreRix.UI.ViewModels
          public ProjectDetailsViewModel(IMvxLogProvider logProvider, IMvxNavigationService navigationService, IFileSystem fileSystem, ILicenseService licenseService, IProfileRemoteService profileRemoteService)
             : base(logProvider, navigationService)
         {
-            // The value set provider starts from the default project.
-            this.Provider = new ProjectValueSetProvider(Data.Entities.Project.Default);
             // The child view models come from the IoC container, so their dependencies are filled
             // in there.
             workpacksViewModel = MvvmCross.Mvx.IoCProvider.IoCConstruct<WorkpacksViewModel>();
@@ -68,6 +65,31 @@ namespace RenreRix.UI.ViewModels
         }
 
         public override string Name => nameof(ProjectDetailsViewModel);
+
+        /// <summary>
+        /// The pick lists, the child lists and the due-date refresh follow the edited project; a
+        /// new project opens with its form shown.
+        /// </summary>
+        public override void Prepare(EditorViewModelViewModelParam<Data.Entities.Project> parameter)
+        {
+            base.Prepare(parameter);
+            Provider = new ProjectValueSetProvider(Entity);
+            WorkpacksViewModel.Prepare(Entity);
+            InspectionQuestionsViewModel.Prepare(Entity);
+            workpacksRefreshedSubscriptionToken = MvvmCross.Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<WorkpacksRefreshedMessage>(GenerateExtendedProject);
+            Title = IsEditing ? string.Format(TextProvider.GetText("project_title_format"), Entity.Name) : TextProvider.GetText("project_create");
+            SaveTitle = TextProvider.GetText(IsEditing ? "general_project_save_edit" : "general_project_save_new");
+            EntityFormShown = !IsEditing;
+        }
+
+        public override async Task Initialize()
+        {
+            await base.Initialize();
+            if (IsEditing)
+            {
+                await Task.WhenAll(WorkpacksViewModel.Initialize(), InspectionQuestionsViewModel.Initialize());
+            }
+        }
         /// <summary>
         /// The screen counts as editing when the base class says so or once this screen has
         /// inserted the entity.
@@ -142,6 +164,7 @@ namespace RenreRix.UI.ViewModels
                 var premium = (await premiumTask).Item3;
 
                 var options = await AskWhatToExportAsync(premium).ConfigureAwait(false);
+                if (options == null) return;
 
                 var cancellationToken = new CancellationTokenSource();
                 var param = new LoadingViewModelParameter
@@ -160,6 +183,7 @@ namespace RenreRix.UI.ViewModels
                 param.RunningTask = Task.Run(() => ExportProjectAsync(selectedWorkpacks, cancellationToken, options, progressReport));
 
                 await NavigationService.Navigate<ExportLoadingViewModel, LoadingViewModelParameter>(param);
+                await param.RunningTask;
             }
             catch (Exception ex)
             {
@@ -245,6 +269,22 @@ namespace RenreRix.UI.ViewModels
 
         protected override string DuplicateErrorMessageId => "entity_validation_error_project_id_duplicated";
 
+        /// <summary>
+        /// Shows the missing required fields, or else a clash with another stored project of the
+        /// same project id.
+        /// </summary>
+        protected override async Task<bool> ValidateShowValidationErrorsAsync()
+        {
+            var keys = Entity.GetValidationErrorsLocalizationKeys().ToList();
+            using (var repository = MvvmCross.Mvx.IoCProvider.Resolve<IProjectRepository>())
+            {
+                var stored = keys.Count == 0 ? await repository.GetMergableEntityAsync(Entity) : null;
+                if (stored != null && stored.Id != Entity.Id) keys.Add(DuplicateErrorMessageId);
+            }
+            if (keys.Count > 0) await ShowAlert(string.Join("\n", keys.Select(x => TextProvider.GetText(x))), true);
+            return keys.Count == 0;
+        }
+
 
         protected override void Entity_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
@@ -267,6 +307,7 @@ namespace RenreRix.UI.ViewModels
                           };
 
             var result = await NavigationService.Navigate<MultiSelectViewModel, MultiSelectorParam<ASelectableUIModel>, IEnumerable<ASelectableUIModel>>(new MultiSelectorParam<ASelectableUIModel>() {ShowSearch = false, Title = TextProvider.GetText("project_share_options_title"), Items = options, Message = description});
+            if (result == null) return null;
 
             return new ExportOptions
                    {
@@ -281,7 +322,7 @@ namespace RenreRix.UI.ViewModels
             var allWorkpacks = (await workpackRepository.GetAsync(x => x.ParentId == Entity.Id));
             // Every workpack of this project is offered, labelled by its MergeId and selected at
             // the start.
-            var workpacks = allWorkpacks.Select(x => new MultiSelectableUIModel<Workpack> {Data = x, Description = x.MergeId, IsSelected = true});
+            var workpacks = allWorkpacks.Select(x => new MultiSelectableUIModel<Workpack> {Data = x, Description = x.MergeId, IsSelected = true}).ToList();
 
             var result = await NavigationService.Navigate<MultiSelectViewModel, MultiSelectorParam<ASelectableUIModel>, IEnumerable<ASelectableUIModel>>(
                                                                                                                                                          new MultiSelectorParam<ASelectableUIModel>()

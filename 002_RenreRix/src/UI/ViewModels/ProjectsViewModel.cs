@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using Ixdetix.Forms.UiModels;
 using Ixdetix.ViewModels;
@@ -10,6 +11,7 @@ using MvvmCross.Plugin.Messenger;
 using RenreRix.Data.Entities;
 using RenreRix.Data.Messages;
 using RenreRix.Data.Repositories;
+using RenreRix.UI.ViewModels.Popups;
 
 namespace RenreRix.UI.ViewModels
 {
@@ -17,8 +19,7 @@ namespace RenreRix.UI.ViewModels
     /// The projects on the phone with the free storage. An unauthorized answer from the server
     /// returns to the sign-in.
     /// </summary>
-    // Issue 4 (projects: create, import, export, details) puts ProjectDetailsViewModel as the editor here.
-    public class ProjectsViewModel : ARenrerixItemsViewModel<Project, IProjectRepository, AEditorViewModel<Project, IProjectRepository>>
+    public class ProjectsViewModel : ARenrerixItemsViewModel<Project, IProjectRepository, ProjectDetailsViewModel>
     {
         private readonly MvxSubscriptionToken unauthorizedSubscriptionToken;
         private string storageInformationString;
@@ -38,8 +39,7 @@ namespace RenreRix.UI.ViewModels
             set => SetProperty(ref storageInformationString, value);
         }
 
-        // Issue 8 (settings pages) makes this open SettingsViewModel; until then the cog is disabled.
-        public IMvxAsyncCommand NavigateToSettingsCommand => navigateToSettingsCommand ??= new MvxAsyncCommand(() => Task.CompletedTask, () => false);
+        public IMvxAsyncCommand NavigateToSettingsCommand => navigateToSettingsCommand ??= new MvxAsyncCommand(() => NavigationService.Navigate<SettingsViewModel>());
 
         public override void ViewDestroy(bool viewFinishing = true)
         {
@@ -52,6 +52,24 @@ namespace RenreRix.UI.ViewModels
             await base.ReloadAsync();
             var freeMb = (await PlatformInformationService.GetDeviceInformationAsync()).FreeInternalStorage / 1024 / 1024;
             StorageInformationString = $"{TextProvider.GetText("general_storage_info")}: {freeMb} MB";
+        }
+
+        /// <summary>
+        /// Asks the pre-work questions once a day, then offers to create or import a project and
+        /// opens the project made.
+        /// </summary>
+        protected override async Task TryExecuteCreateCommand()
+        {
+            if (Settings.Instance.LastAcceptedPreWorkQuestionnaireDate.Date != DateTime.Today && !await NavigationService.Navigate<PreWorkQuestionsViewModel, bool>())
+            {
+                return;
+            }
+            var result = await NavigationService.Navigate<CreateOrImportSelectorViewModel, CreateOrImportProjectResult>();
+            if (result == null || result.IsCancelled)
+            {
+                return;
+            }
+            await (result.Project == null ? base.TryExecuteCreateCommand() : TryExecuteEditCommand(result.Project));
         }
 
         protected override async Task ExecuteDeleteCommand(Project entity)

@@ -1,5 +1,4 @@
 using RenreRix.UI.ViewModels;
-using RenreRix.UI.Views.Gallery;
 using System.CodeDom.Compiler;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

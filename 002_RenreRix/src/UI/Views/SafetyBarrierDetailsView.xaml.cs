@@ -1,3 +1,4 @@
+using RenreRix.Data.Entities;
 using RenreRix.UI;
 using RenreRix.UI.Helpers.Utils;
 using RenreRix.UI.ViewModels;
@@ -10,7 +11,13 @@ namespace RenreRix.UI.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SafetyBarrierDetailsView : StackLayout
     {
+        public static readonly BindableProperty EntityProperty = BindableProperty.Create(nameof(Entity), typeof(Equipment), typeof(SafetyBarrierDetailsView));
+
+        private SafetyBarrierDetailsView This;
+
         public SafetyBarrierDetailsView() { InitializeComponent(); }
+
+        public Equipment Entity { get => (Equipment)GetValue(EntityProperty); set => SetValue(EntityProperty, value); }
 
         private void InitializeComponent()
         {

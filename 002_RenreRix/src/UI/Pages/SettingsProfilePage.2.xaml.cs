@@ -1,8 +1,0 @@
-using RenreRix.UI.ViewModels;
-
-namespace RenreRix.UI.Pages
-{
-    public partial class SettingsProfilePage : RenreRixPage<SettingsProfileViewModel>
-    {
-    }
-}
