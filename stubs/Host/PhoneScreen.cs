@@ -26,7 +26,7 @@ namespace RenreRix.Host
 {
     public class PhoneScreen : IDisposable
     {
-        private const string Commands = "Commands: show · tap <text|name|#n> · type <name|placeholder|#n> <text> · pick <name|#n> <item> · back · file <path> · photo <path> · nfc <serial> · scan <code> · network on|off · quit";
+        private const string Commands = "Commands: show · tap <text|name|#n> · type <name|placeholder|#n> <text> · pick <name|#n> <item> · back · file <path> · photo <path> · nfc <serial> · scan <code> · draw <x,y x,y …> · network on|off · quit";
 
         private readonly List<object> prompts = new List<object>();
         private readonly List<Task> running = new List<Task>();
@@ -116,6 +116,9 @@ namespace RenreRix.Host
                         Scanner.NextCode = rest;
                         message = "The scanner will read " + rest;
                         break;
+                    case "draw":
+                        message = Draw(rest);
+                        break;
                     case "network":
                         Connectivity.Offline = rest.Equals("off", StringComparison.OrdinalIgnoreCase);
                         message = "Network " + (Connectivity.Offline ? "off" : "on");
@@ -185,6 +188,21 @@ namespace RenreRix.Host
         }
 
         private void OnSoftNotification(object sender, string text) => notices.Enqueue("Notice: " + text);
+
+        // draw <x,y x,y …>: one pen stroke on the signature pad of the page on top.
+        private static string Draw(string points)
+        {
+            var pad = Descendants(TopPage).OfType<SignaturePad.Forms.SignaturePadView>().FirstOrDefault(p => p.IsVisible);
+            if (pad == null)
+            {
+                return "No signature pad here";
+            }
+            pad.AddStroke(points.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(',')).Select(xy => new Point(double.Parse(xy[0]), double.Parse(xy[1]))));
+            return null;
+        }
+
+        private static IEnumerable<Element> Descendants(Element element)
+            => element == null ? Enumerable.Empty<Element>() : new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
 
         private string Tap(string target)
         {
@@ -426,7 +444,12 @@ namespace RenreRix.Host
             {
                 item.Depth = depth;
                 item.Container = container;
-                item.Enabled = !(element is VisualElement v) || v.IsEnabled;
+                // A disabled or input-transparent layout takes the taps of everything in it, as on a phone.
+                item.Enabled = true;
+                for (var up = element; up != null; up = up.Parent)
+                {
+                    item.Enabled &= !(up is VisualElement v) || v.IsEnabled && !v.InputTransparent;
+                }
                 items.Add(item);
                 if (item.Holds)
                 {

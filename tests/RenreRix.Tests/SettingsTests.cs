@@ -101,16 +101,15 @@ namespace RenreRix.Tests
         {
             await OpenSettingsAsync();
             await Run("tap Profile");
-            var pad = ((SettingsProfilePage)Top).FindByName<SignaturePadView>("signatureView");
             await Run("tap Draw signature");
             Assert.Contains("Sign above", screen.Show());
-            pad.AddStroke(new[] { new Point(0, 0), new Point(30, 10) });
+            await Run("draw 0,0 30,10");
             await Run("tap Save");
             var signature = Settings.Instance.Signature;
             Assert.StartsWith("iVBORw0KGgo", signature);
 
             await Run("tap Draw signature");
-            pad.AddStroke(new[] { new Point(0, 0), new Point(5, 40) });
+            await Run("draw 0,0 5,40");
             await Run("tap Cancel");
             await Run("tap Save");
             Assert.Equal(signature, Settings.Instance.Signature);
