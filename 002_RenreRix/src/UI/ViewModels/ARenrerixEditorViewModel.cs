@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using Ixdetix.Data;
 using Ixdetix.ViewModels;
 using MvvmCross.Logging;
@@ -28,6 +31,23 @@ namespace RenreRix.UI.ViewModels
         }
 
         public AttachmentAdapterViewModel Adapter { get; }
+
+        /// <summary>
+        /// Adds the duplicate message when another stored row holds the entity's business key, shows
+        /// the messages in one alert and tells whether there were none.
+        /// </summary>
+        protected async Task<bool> ShowValidationErrorsAsync(List<string> keys, BaseEntity stored)
+        {
+            if (stored != null && stored.Id != Entity.Id)
+            {
+                keys.Add(DuplicateErrorMessageId);
+            }
+            if (keys.Count > 0)
+            {
+                await ShowAlert(string.Join("\n", keys.Select(key => TextProvider.GetText(key))), true);
+            }
+            return keys.Count == 0;
+        }
 
         public AttachmentAdapterViewModel GaAdapter { get; }
 

@@ -111,18 +111,8 @@ namespace RenreRix.UI.ViewModels
             var errors = Entity.GetValidationErrorsLocalizationKeys().ToList();
             using (var repository = Mvx.IoCProvider.Resolve<IEquipmentRepository>())
             {
-                var stored = await repository.GetMergableEntityAsync(Entity);
-                if (stored != null && stored.Id != Entity.Id)
-                {
-                    errors.Add(DuplicateErrorMessageId);
-                }
+                return await ShowValidationErrorsAsync(errors, await repository.GetMergableEntityAsync(Entity));
             }
-
-            if (errors.Count > 0)
-            {
-                await ShowAlert(string.Join("\n", errors.Select(TextProvider.GetText)), true);
-            }
-            return errors.Count == 0;
         }
 
         protected override async Task TryExecuteSaveCommandAsync()

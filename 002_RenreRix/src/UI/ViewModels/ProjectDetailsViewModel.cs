@@ -278,11 +278,8 @@ namespace RenreRix.UI.ViewModels
             var keys = Entity.GetValidationErrorsLocalizationKeys().ToList();
             using (var repository = MvvmCross.Mvx.IoCProvider.Resolve<IProjectRepository>())
             {
-                var stored = keys.Count == 0 ? await repository.GetMergableEntityAsync(Entity) : null;
-                if (stored != null && stored.Id != Entity.Id) keys.Add(DuplicateErrorMessageId);
+                return await ShowValidationErrorsAsync(keys, keys.Count == 0 ? await repository.GetMergableEntityAsync(Entity) : null);
             }
-            if (keys.Count > 0) await ShowAlert(string.Join("\n", keys.Select(x => TextProvider.GetText(x))), true);
-            return keys.Count == 0;
         }
 
 
