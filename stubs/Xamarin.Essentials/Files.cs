@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Essentials' file models, Launcher, Browser, Share and FilePicker: opening and sharing are
-// printed to standard output (a shared file is first copied into <data folder>/outbox), and the file picker answers
+// printed to standard output (a shared file is first copied into <data folder>/outbox, an opened file into
+// <data folder>/opened, as a phone hands a viewer its own copy), and the file picker answers
 // with the path the host was given (FilePicker.NextFile, used once; none means the user cancelled).
 using System;
 using System.Collections.Generic;
@@ -63,7 +64,13 @@ namespace Xamarin.Essentials
             return Task.CompletedTask;
         }
 
-        public static Task OpenAsync(OpenFileRequest request) => OpenAsync(request.File.FullPath);
+        public static Task OpenAsync(OpenFileRequest request)
+        {
+            var opened = Directory.CreateDirectory(Path.Combine(FileSystem.Root, "opened")).FullName;
+            var path = Path.Combine(opened, request.File.FileName);
+            File.Copy(request.File.FullPath, path, true);
+            return OpenAsync(path);
+        }
     }
 
     public enum BrowserLaunchMode

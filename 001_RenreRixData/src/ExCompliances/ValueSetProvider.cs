@@ -44,6 +44,7 @@ namespace RenreRix.Data.ExCompliances
             ExIndustryType.Both,   
         };
         private ObservableCollection<GasGroupAreaType> gasGroupAreaTypeList = EnumExtensions.GetEnumValues<GasGroupAreaType>(GasGroupAreaType.I).ToObservableCollection();
+        private ObservableCollection<ZoneClassDivAreaType> zoneClassDivAreaList = EnumExtensions.GetEnumValues<ZoneClassDivAreaType>(ZoneClassDivAreaType.NonHazardous).ToObservableCollection();
 
         protected ValueSetProvider(TEntity entity)
         {
@@ -110,6 +111,11 @@ namespace RenreRix.Data.ExCompliances
         {
             get => gasGroupAreaTypeList;
             protected set => SetProperty(ref gasGroupAreaTypeList, value);
+        }
+        public ObservableCollection<ZoneClassDivAreaType> ZoneClassDivAreaList
+        {
+            get => zoneClassDivAreaList;
+            protected set => SetProperty(ref zoneClassDivAreaList, value);
         }
         public virtual void RecalculateSets()
         {

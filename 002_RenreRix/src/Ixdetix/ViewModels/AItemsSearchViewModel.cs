@@ -29,7 +29,10 @@ namespace Ixdetix.ViewModels
 
         public MvxObservableCollection<TSubject> FilteredItems => filteredEntities;
 
-        public bool HasItems => filteredEntities.Count > 0;
+        /// <summary>
+        /// Whether the list holds any items before the search filters them.
+        /// </summary>
+        public virtual bool HasItems => cachedEntities.Count > 0;
 
         public string FilterText
         {

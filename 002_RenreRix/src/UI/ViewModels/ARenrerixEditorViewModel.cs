@@ -3,11 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Ixdetix.Data;
+using Ixdetix.Forms.UiModels;
 using Ixdetix.ViewModels;
+using Ixdetix.ViewModels.Popups;
+using MvvmCross;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using RenreRix.Data.Entities;
 using RenreRix.Data.ExCompliances;
+using RenreRix.Data.Repositories;
 
 namespace RenreRix.UI.ViewModels
 {
@@ -70,6 +74,29 @@ namespace RenreRix.UI.ViewModels
         {
             base.Prepare(parameter);
             Adapter.Entity = GaAdapter.Entity = HacAdapter.Entity = Entity;
+        }
+
+        /// <summary>
+        /// Asks before the edits are dropped; yes puts the stored values back into a stored entity
+        /// and hides the form.
+        /// </summary>
+        protected override async Task ExecuteCancelEntityFormCommand()
+        {
+            var answer = await NavigationService.Navigate<QuestionViewModel, QuestionViewModelParam, DialogButtonUiModel>(
+                new QuestionViewModelParam { LocalizedQuestion = TextProvider.GetText("entity_cancel_edit_query") });
+            if (!(answer?.Result ?? false))
+            {
+                return;
+            }
+            if (IsEditing)
+            {
+                using (var repository = Mvx.IoCProvider.Resolve<TRepository>())
+                {
+                    await ((IMergeRepository<TEntity>)repository).Revert(Entity);
+                }
+                await RaisePropertyChanged(nameof(Entity));
+            }
+            await base.ExecuteCancelEntityFormCommand();
         }
     }
 }

@@ -82,6 +82,7 @@ namespace RenreRix.UI.ViewModels
             }
             catch (OperationCanceledException)
             {
+                result.IsCancelled = true;
             }
             catch (Exception e)
             {

@@ -121,6 +121,19 @@ namespace RenreRix.UI.ViewModels
             await base.TryExecuteSaveCommandAsync();
             // The inspections keep a copy of the equipment: it follows the edit.
             await Entity.UpdateInspectionsForEquipmentAsync();
+            var warnings = Entity.GetValidationWarningsLocalizationKeys(workpack).ToList();
+            if (!Entity.CheckExIndustry(workpack))
+            {
+                warnings.Add("equipment_warning_exindustry_incompatible");
+            }
+            if (!Entity.CheckEpl())
+            {
+                warnings.Add("entity_validation_warning_epl");
+            }
+            if (warnings.Count > 0)
+            {
+                await ShowAlert(string.Join("\n", warnings.Select(key => TextProvider.GetText(key))));
+            }
             ShowSoftNotificationWithKey("equipment_save_completed");
             if (inserting)
             {

@@ -35,6 +35,7 @@ namespace RenreRix.UI.ViewModels
         private Equipment parentEquipment;
         private EquipmentFilterType equipmentFilter;
         private EquipmentDisplayedColumnType displayColumn;
+        private bool hasEquipment;
         private IMvxAsyncCommand scanBarcodeCommand;
 
         public EquipmentsViewModel(IMvxLogProvider logProvider, IMvxNavigationService navigationService, IMvxMessenger messenger)
@@ -64,6 +65,11 @@ namespace RenreRix.UI.ViewModels
             get => displayColumn;
             set => SetProperty(ref displayColumn, value);
         }
+
+        /// <summary>
+        /// Whether the workpack (or equipment) holds any equipment, before the filter and the search.
+        /// </summary>
+        public override bool HasItems => hasEquipment;
 
         public string DueDateLabel => $"{TextProvider.GetText("equipment_duedate")}: {workpack?.DueDate:d}";
 
@@ -121,6 +127,7 @@ namespace RenreRix.UI.ViewModels
                         }
                     }
 
+                    hasEquipment = freshEntities.Count > 0;
                     filteredEntities.Clear();
                     filteredEntities.AddRange(cachedEntities);
                 }

@@ -13,6 +13,7 @@ using RenreRix.Data.Entities;
 using RenreRix.Data.ExCompliances;
 using RenreRix.Data.Repositories;
 using RenreRix.Data.Services;
+using RenreRix.UI.Extensions;
 using RenreRix.UI.UiModels;
 using RenreRix.UI.ViewModels.Popups;
 
@@ -43,6 +44,8 @@ namespace RenreRix.UI.ViewModels
         public override DateTime DueDate => Entity.DueDate;
 
         public OverdueState OverdueState => Entity.GetOverdueState();
+
+        public string AreaClassification => $"{TextProvider.GetText("workpack_workpack_area_classification")}: {Entity.GetAreaClassification()}";
 
         public EquipmentsViewModel EquipmentsViewModel { get; }
 
@@ -100,8 +103,13 @@ namespace RenreRix.UI.ViewModels
         {
             var inserting = !IsEditing;
             await base.TryExecuteSaveCommandAsync();
+            if (!Entity.IsAreaClassificationValid())
+            {
+                await ShowAlertWithKey("entity_validation_warning_workpackareaclassification");
+            }
             ShowSoftNotificationWithKey("workpack_save_completed");
             await RaisePropertyChanged(nameof(OverdueState));
+            await RaisePropertyChanged(nameof(AreaClassification));
             if (inserting)
             {
                 // The page stays on the stored workpack: later saves update it.
