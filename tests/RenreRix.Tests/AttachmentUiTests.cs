@@ -146,7 +146,7 @@ namespace RenreRix.Tests
             {
                 Console.SetOut(console);
             }
-            Assert.Contains("Opened: " + file.FilePath, output.ToString());
+            Assert.Contains("Opened: " + Path.Combine(folder, "opened", Path.GetFileName(file.FilePath)), output.ToString());
 
             var answer = new InspectionAnswer { Id = Guid.NewGuid().ToString() };
             await Run("photo " + NewFile("fault.jpg"));

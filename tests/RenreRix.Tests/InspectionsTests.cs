@@ -158,6 +158,23 @@ namespace RenreRix.Tests
             Assert.Equal(second.InspectionAnswer.Id, reopened.CurrentQuestion.InspectionAnswer.Id);
         }
 
+        [Fact]
+        public async Task GuidedInspection_NextPastTheLastQuestion_GoesToTheFirstUnanswered()
+        {
+            await StartWithEquipmentAsync();
+            var guided = await StartInspectionAsync<GuidedInspectionsViewModel>("Visual", "Guided");
+            var questions = guided.QuestionsOnly.ToList();
+            foreach (var question in questions.Skip(2))
+            {
+                question.InspectionAnswer.InspectionResult = InspectionResult.Ok;
+            }
+            guided.CurrentQuestion = questions.Last();
+
+            Assert.Contains("The inspection cannot be closed until every question is answered.", await Run("tap Next"));
+            await Run("tap #1");
+            Assert.Same(questions[0], guided.CurrentQuestion);
+        }
+
         [Theory]
         [InlineData(false, InspectionResult.Ok)]
         [InlineData(true, InspectionResult.Failed)]
@@ -227,6 +244,8 @@ namespace RenreRix.Tests
                 changed.SetEquipment(new Equipment { MergeId = "E1", ProtectionTechnique = "GAS.ia" });
                 await uow.InspectionRepository.InsertAsync(closed);
                 await uow.InspectionRepository.InsertAsync(changed);
+                await uow.InspectionAnswerRepository.InsertAsync(new InspectionAnswer { ParentId = closed.Id });
+                await uow.InspectionAnswerRepository.InsertAsync(new InspectionAnswer { ParentId = changed.Id });
             }
 
             var history = await OpenHistoryAsync();
@@ -239,7 +258,8 @@ namespace RenreRix.Tests
             await Run("tap Yes");
             using (var uow = Uow)
             {
-                Assert.Single(await uow.InspectionRepository.GetAsync());
+                var kept = Assert.Single(await uow.InspectionRepository.GetAsync());
+                Assert.Equal(kept.Id, Assert.Single(await uow.InspectionAnswerRepository.GetAsync()).ParentId);
             }
             Assert.Single(history.FilteredItems);
         }

@@ -90,6 +90,16 @@ namespace RenreRix.Tests
         }
 
         [Fact]
+        public async Task Import_ClosingThePicker_ReturnsToTheProjects()
+        {
+            await OpenSelectorAsync();
+            await OpenAsync("tap Excel");
+
+            Assert.IsType<ProjectsPage>(Top);
+            Assert.Empty(await StoredProjectsAsync());
+        }
+
+        [Fact]
         public async Task ImportZip_ShowsTheCounts_AndMergesWhenImportedAgain()
         {
             await OpenSelectorAsync();

@@ -80,7 +80,8 @@ namespace RenreRix.Tests
             await Run("pick TypeOfPlant PI");
             await Run("pick ExIndustry Gases");
             await Run("tap ( ) IECEx");
-            Assert.Contains("Notice: Workpack saved", await Run("tap Create workpack"));
+            Assert.Contains("The workpack area classification is not set.", await Run("tap Create workpack"));
+            Assert.Contains("Notice: Workpack saved", await Run("tap #1"));
             Assert.True(((WorkpackDetailsViewModel)Top.BindingContext).IsEditing);
             var list = await Run("back");
 
@@ -182,9 +183,49 @@ namespace RenreRix.Tests
             Assert.Contains("An equipment item with this ID already exists", await Run("tap Create equipment"));
             await Run("tap #1");
             await Run("type MergeId E2");
-            Assert.Contains("Notice: Equipment saved", await Run("tap Create equipment"));
+            Assert.Contains("The equipment EPL does not suit the area zone.", await Run("tap Create equipment"));
+            Assert.Contains("Notice: Equipment saved", await Run("tap #1"));
             var created = (await StoredEquipmentAsync())[1];
             Assert.Equal(("E2", "Electrical.M", "GAS.db", "Gb", "Acme", "Pepperl"), (created.MergeId, created.EquipmentDescription, created.ProtectionTechnique, created.Epl, created.Manufacturer, created.SafetyBarrierMake));
+        }
+
+        [Fact]
+        public async Task EquipmentSave_ShowsTheExWarningsThatApply_AndStillSaves()
+        {
+            await StartWithWorkpackAsync(("E1", null, null));
+            workpack.GasGroupArea = GasGroupAreaType.IIB;
+            using (var uow = Uow)
+            {
+                await uow.WorkpackRepository.UpdateAsync(workpack);
+            }
+            await OpenWorkpackAsync();
+            await Run("tap E1");
+            await Run("tap Edit");
+            await Run("pick EquipmentGasGroup IIA");
+
+            var warning = await Run("tap Save equipment");
+            Assert.Contains("The equipment gas group does not suit the area gas group.", warning);
+            Assert.DoesNotContain("EPL", warning);
+            Assert.Contains("Notice: Equipment saved", await Run("tap #1"));
+            Assert.Equal(GasGroupAreaType.IIA, (await StoredEquipmentAsync())[0].EquipmentGasGroup);
+        }
+
+        [Fact]
+        public async Task WorkpackEquipment_KeepsTheFilterAndSearch_WhenNothingMatches()
+        {
+            await StartWithWorkpackAsync(("E1", null, null));
+            var equipment = (await OpenWorkpackAsync()).EquipmentsViewModel;
+            await Run("type Search nothing");
+            Assert.Empty(equipment.FilteredItems);
+            await Run("type Search");
+            Assert.Single(equipment.FilteredItems);
+
+            await Run("tap All");
+            await Run("tap Inspection failed");
+            Assert.Empty(equipment.FilteredItems);
+            await Run("tap InspectionFailed");
+            await Run("tap All");
+            Assert.Single(equipment.FilteredItems);
         }
 
         [Fact]

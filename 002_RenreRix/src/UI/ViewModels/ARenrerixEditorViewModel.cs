@@ -73,6 +73,9 @@ namespace RenreRix.UI.ViewModels
         public override void Prepare(EditorViewModelViewModelParam<TEntity> parameter)
         {
             base.Prepare(parameter);
+            // A new entity takes its Id now, so what its galleries add before the first save
+            // belongs to it once it is stored.
+            Entity.Id ??= Guid.NewGuid().ToString();
             Adapter.Entity = GaAdapter.Entity = HacAdapter.Entity = Entity;
         }
 

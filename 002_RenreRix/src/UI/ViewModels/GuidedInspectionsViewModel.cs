@@ -11,7 +11,8 @@ namespace RenreRix.UI.ViewModels
 {
     /// <summary>
     /// One question at a time. It starts at the question left open last time, else at the first
-    /// unanswered one; after the last question Next closes the inspection.
+    /// unanswered one; after the last question Next closes the inspection, or goes to the first
+    /// unanswered question while there is one.
     /// </summary>
     public class GuidedInspectionsViewModel : AInspectionViewModelBase
     {
@@ -56,6 +57,8 @@ namespace RenreRix.UI.ViewModels
                 CurrentQuestion = questions[index + 1];
                 return Task.CompletedTask;
             }
+            // Past the last question while some are unanswered, the first of them comes next.
+            CurrentQuestion = LastUnansweredQuestion ?? CurrentQuestion;
             return ExecuteSaveCommandAsync();
         }
     }

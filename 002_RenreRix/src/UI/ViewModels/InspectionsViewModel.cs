@@ -100,6 +100,10 @@ namespace RenreRix.UI.ViewModels
                 if (question?.Result != true)
                     return;
 
+                using (var repository = Mvx.IoCProvider.Resolve<IInspectionRepository>())
+                {
+                    await repository.DeleteAnswersByIdsAsync(new[] { entity.Id });
+                }
                 await TryExecuteDeleteCommand(entity);
 
                 ShowSoftNotificationWithKey("inspection_delete_completed");
