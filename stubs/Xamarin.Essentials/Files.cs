@@ -21,6 +21,14 @@ namespace Xamarin.Essentials
         public string FileName => Path.GetFileName(FullPath);
 
         public Task<Stream> OpenReadAsync() => Task.FromResult<Stream>(File.OpenRead(FullPath));
+
+        // Copies the file into the named folder of the phone's data folder and gives the copy's path.
+        internal string CopyInto(string folder)
+        {
+            var path = Path.Combine(Directory.CreateDirectory(Path.Combine(FileSystem.Root, folder)).FullName, FileName);
+            File.Copy(FullPath, path, true);
+            return path;
+        }
     }
 
     public class ReadOnlyFile : FileBase
@@ -64,13 +72,7 @@ namespace Xamarin.Essentials
             return Task.CompletedTask;
         }
 
-        public static Task OpenAsync(OpenFileRequest request)
-        {
-            var opened = Directory.CreateDirectory(Path.Combine(FileSystem.Root, "opened")).FullName;
-            var path = Path.Combine(opened, request.File.FileName);
-            File.Copy(request.File.FullPath, path, true);
-            return OpenAsync(path);
-        }
+        public static Task OpenAsync(OpenFileRequest request) => OpenAsync(request.File.CopyInto("opened"));
     }
 
     public enum BrowserLaunchMode
@@ -88,10 +90,7 @@ namespace Xamarin.Essentials
     {
         public static Task RequestAsync(ShareFileRequest request)
         {
-            var outbox = Directory.CreateDirectory(Path.Combine(FileSystem.Root, "outbox")).FullName;
-            var path = Path.Combine(outbox, request.File.FileName);
-            File.Copy(request.File.FullPath, path, true);
-            Console.WriteLine("Shared: " + path);
+            Console.WriteLine("Shared: " + request.File.CopyInto("outbox"));
             return Task.CompletedTask;
         }
     }
