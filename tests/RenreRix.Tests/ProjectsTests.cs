@@ -60,6 +60,18 @@ namespace RenreRix.Tests
         }
 
         [Fact]
+        public async Task Create_CancelDiscardsTheNewProject_AndClosesItsPage()
+        {
+            await OpenSelectorAsync();
+            await OpenAsync("tap Create manually");
+            await Run("type Project name Alpha plant");
+            Assert.Contains("Discard your changes?", await Run("tap Cancel"));
+            await Run("tap Yes");
+            Assert.IsType<ProjectsPage>(Top);
+            Assert.Empty(await StoredProjectsAsync());
+        }
+
+        [Fact]
         public async Task Create_RefusesADuplicateProjectId()
         {
             await OpenSelectorAsync();
@@ -177,6 +189,17 @@ namespace RenreRix.Tests
             Assert.Equal(new DateTime(2029, 6, 1), Details.DueDate);
             Assert.Contains("W-0", page);
             Assert.Contains("Gland tight?", page);
+        }
+
+        [Fact]
+        public async Task Details_ListsTheWorkpacksChangedOnTheWorkpacksPage()
+        {
+            await OpenProjectAsync("W-1");
+            await Run("tap Work packages");
+            await Run("tap IconTrash");
+            await Run("tap Yes");
+            await Run("back");
+            Assert.Empty(Details.WorkpacksViewModel.FilteredItems);
         }
 
         // Runs a command that closes the popup; the project then opens once the projects page has had its turn.

@@ -229,6 +229,17 @@ namespace RenreRix.Tests
         }
 
         [Fact]
+        public async Task WorkpackEquipment_KeepsTheSearchText_WhenTheFilterReloadsTheList()
+        {
+            await StartWithWorkpackAsync(("EQ-1", null, null), ("EQ-2", null, null), ("EQ-3", null, null));
+            var equipment = (await OpenWorkpackAsync()).EquipmentsViewModel;
+            await Run("type Search EQ-3");
+            await Run("tap All");
+            await Run("tap Not inspected");
+            Assert.Equal(new[] { "EQ-3" }, equipment.FilteredItems.Select(x => x.MergeId));
+        }
+
+        [Fact]
         public async Task SubEquipment_IsCreatedUnderItsParent_AndMovedToTheWorkpackLevel()
         {
             await StartWithWorkpackAsync(("E1", null, null));

@@ -48,7 +48,7 @@ namespace Ixdetix.ViewModels
 
         public IMvxAsyncCommand<string> SearchCommand => searchCommand ??= new MvxAsyncCommand<string>(ExecuteSearchCommandAsync);
 
-        private async Task ExecuteSearchCommandAsync(string filterTextParam)
+        protected async Task ExecuteSearchCommandAsync(string filterTextParam)
         {
             searchCancellation?.Cancel();
             searchCancellation = new CancellationTokenSource();

@@ -67,8 +67,7 @@ namespace Ixdetix.ViewModels
                     cachedEntities.Clear();
                     cachedEntities.AddRange(freshEntities);
 
-                    filteredEntities.Clear();
-                    filteredEntities.AddRange(cachedEntities);
+                    await ExecuteSearchCommandAsync(FilterText);
                 }
             }
             catch (Exception ex)

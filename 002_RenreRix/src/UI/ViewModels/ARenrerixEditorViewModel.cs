@@ -81,7 +81,7 @@ namespace RenreRix.UI.ViewModels
 
         /// <summary>
         /// Asks before the edits are dropped; yes puts the stored values back into a stored entity
-        /// and hides the form.
+        /// and hides the form, or closes the page of a new one.
         /// </summary>
         protected override async Task ExecuteCancelEntityFormCommand()
         {
@@ -98,6 +98,11 @@ namespace RenreRix.UI.ViewModels
                     await ((IMergeRepository<TEntity>)repository).Revert(Entity);
                 }
                 await RaisePropertyChanged(nameof(Entity));
+            }
+            else
+            {
+                await this.Close(this, param.StateHolder);
+                return;
             }
             await base.ExecuteCancelEntityFormCommand();
         }

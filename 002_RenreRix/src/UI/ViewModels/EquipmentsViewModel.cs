@@ -128,8 +128,7 @@ namespace RenreRix.UI.ViewModels
                     }
 
                     hasEquipment = freshEntities.Count > 0;
-                    filteredEntities.Clear();
-                    filteredEntities.AddRange(cachedEntities);
+                    await ExecuteSearchCommandAsync(FilterText);
                 }
             }
             catch (Exception ex)

@@ -22,6 +22,7 @@ namespace RenreRix.UI.ViewModels
     {
         private readonly IMvxMessenger messenger;
         private Project project;
+        private bool appeared;
 
         public WorkpacksViewModel(IMvxLogProvider logProvider, IMvxNavigationService navigationService, IMvxMessenger messenger)
             : base(logProvider, navigationService)
@@ -34,6 +35,20 @@ namespace RenreRix.UI.ViewModels
         public void Prepare(Project parameter)
         {
             project = parameter;
+        }
+
+        /// <summary>
+        /// Appearing again, the list is read anew, so workpacks added or deleted on another page
+        /// show.
+        /// </summary>
+        public override void ViewAppearing()
+        {
+            base.ViewAppearing();
+            if (appeared)
+            {
+                _ = ReloadAsync();
+            }
+            appeared = true;
         }
 
         protected override EditorViewModelViewModelParam<Workpack> CreateEditorParameter() => new WorkpackViewModelParam { Project = project };
@@ -55,8 +70,7 @@ namespace RenreRix.UI.ViewModels
                     cachedEntities.Clear();
                     cachedEntities.AddRange(freshEntities);
 
-                    filteredEntities.Clear();
-                    filteredEntities.AddRange(cachedEntities);
+                    await ExecuteSearchCommandAsync(FilterText);
                 }
             }
             catch (Exception ex)
