@@ -261,10 +261,11 @@ namespace RenreRix.Data
 		{
 			bool isCompatible = true;
 			// Two items are compatible only when industry, description category and protection
-			// technique all match exactly. Other fields may differ.
-			if (equipment.ExIndustry != equipment2.ExIndustry ||
+			// technique all match exactly. Other fields may differ, and a missing second item
+			// (an inspection without its equipment copy) is compatible.
+			if (equipment2 != null && (equipment.ExIndustry != equipment2.ExIndustry ||
 				equipment.EquipmentDescriptionCategory != equipment2.EquipmentDescriptionCategory ||
-				equipment.ProtectionTechnique != equipment2.ProtectionTechnique)
+				equipment.ProtectionTechnique != equipment2.ProtectionTechnique))
 			{
 				isCompatible = false;
 			}

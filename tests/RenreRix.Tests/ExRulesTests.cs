@@ -60,6 +60,27 @@ namespace RenreRix.Tests
             Assert.All(classes, x => Assert.EndsWith("NA", x.ToString()));
         }
 
+        [Fact]
+        public void Equipment_validity_is_notified_by_each_field_it_checks()
+        {
+            var equipment = new Equipment();
+            var notified = 0;
+            equipment.PropertyChanged += (_, e) => notified += e.PropertyName == nameof(Equipment.IsValid) ? 1 : 0;
+            equipment.ExIndustry = ExIndustryType.Gases;
+            equipment.EquipmentDescriptionCategory = EquipmentDescriptionCategory.Electrical;
+            equipment.YearOfManufacture = "1800";
+            Assert.Equal(3, notified);
+        }
+
+        [Fact]
+        public void Localizer_shows_none_for_null_and_labels_a_key_reparsed_as_the_given_enum()
+        {
+            using var app = DataApp.Start();
+            var localizer = app.Resolve<IEnumLocalizerService>();
+            Assert.Equal("None", localizer.Localize(null, null));
+            Assert.Equal("New", localizer.Localize("Plant.New", typeof(FacilityType)));
+        }
+
         [Theory]
         [InlineData(InspectionResult.Ok, null, "OK")]
         [InlineData(GradeOfInspection.Visual | GradeOfInspection.Detailed, EnumLocalizerService.ShortName, "V, D")]

@@ -194,9 +194,11 @@ namespace RenreRix.Tests
         {
             await StartWithWorkpackAsync(("E1", null, null));
             workpack.GasGroupArea = GasGroupAreaType.IIB;
+            var inspection = new Inspection { ParentId = (await StoredEquipmentAsync())[0].Id, State = InspectionState.Created };
             using (var uow = Uow)
             {
                 await uow.WorkpackRepository.UpdateAsync(workpack);
+                await uow.InspectionRepository.InsertAsync(inspection);
             }
             await OpenWorkpackAsync();
             await Run("tap E1");
@@ -208,6 +210,10 @@ namespace RenreRix.Tests
             Assert.DoesNotContain("EPL", warning);
             Assert.Contains("Notice: Equipment saved", await Run("tap #1"));
             Assert.Equal(GasGroupAreaType.IIA, (await StoredEquipmentAsync())[0].EquipmentGasGroup);
+            using (var uow = Uow)
+            {
+                Assert.Equal(GasGroupAreaType.IIA, (await uow.InspectionRepository.GetByIdAsync(inspection.Id)).GetEquipment().EquipmentGasGroup);
+            }
         }
 
         [Fact]

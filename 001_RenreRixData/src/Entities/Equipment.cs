@@ -118,8 +118,8 @@ namespace RenreRix.Data.Entities
         }
 
         /// <summary>
-        /// EquipmentGroup, EquipmentCategory and ExMarking are derived from this value, so all
-        /// three are notified when it changes.
+        /// IsValid checks this value and EquipmentGroup, EquipmentCategory and ExMarking are
+        /// derived from it, so all four are notified when it changes.
         /// </summary>
         [ITRField("E", 3, "E-05", false, "Mining, Gas or Dust Installation", ITRFieldType.Dropdown)]
         public ExIndustryType ExIndustry
@@ -128,6 +128,7 @@ namespace RenreRix.Data.Entities
             set
             {
                 SetProperty(ref exIndustry, value);
+                RaisePropertyChanged(() => IsValid);
                 RaisePropertyChanged(() => EquipmentCategory);
                 RaisePropertyChanged(() => EquipmentGroup);
                 RaisePropertyChanged(() => ExMarking);
@@ -138,7 +139,7 @@ namespace RenreRix.Data.Entities
         public EquipmentDescriptionCategory EquipmentDescriptionCategory
         {
             get => equipmentDescriptionCategory;
-            set => SetProperty(ref equipmentDescriptionCategory, value);
+            set { SetProperty(ref equipmentDescriptionCategory, value); RaisePropertyChanged(() => IsValid); }
         }
 
         [ITRField("E", 5, "E-07", false, "Equipment Description", ITRFieldType.DropdownMultiple)]
@@ -268,7 +269,7 @@ namespace RenreRix.Data.Entities
         
 
         [ITRField("E", 37, "E-20", false, "Year of Manufacturer", ITRFieldType.Date)]
-        public string YearOfManufacture { get => yearOfManufacture; set => SetProperty(ref yearOfManufacture, value); }
+        public string YearOfManufacture { get => yearOfManufacture; set { SetProperty(ref yearOfManufacture, value); RaisePropertyChanged(() => IsValid); } }
 
         [ITRField("E", 39, "E-23", false, "IEC 60079-46: Equipment Assmebly", ITRFieldType.Checkbox)]
         public bool IsAssembly { get => isAssembly; set => SetProperty(ref isAssembly, value); }

@@ -202,11 +202,7 @@ namespace RenreRix.Data.ExCompliances
         [Description("LIT - Level Indicating Transmitter"), Display(Description = "LIT - Level Indicating Transmitter", Order = 52)]
         LIT,
 
-        /// <summary>
-        /// PDT shares the label "Pressure Transmitter" with PT; the two are told apart only by
-        /// their prefix.
-        /// </summary>
-        [Description("PDT - Pressure Transmitter"), Display(Description = "PDT - Pressure Transmitter", Order = 53)]
+        [Description("PDT - Pressure Differential Transmitter"), Display(Description = "PDT - Pressure Differential Transmitter", Order = 53)]
         PDT,
 
         [Description("PDIT - Pressure Differential Indicating Transmitter"), Display(Description = "PDIT - Pressure Differential Indicating Transmitter", Order = 54)]
@@ -227,11 +223,7 @@ namespace RenreRix.Data.ExCompliances
         [Description("LS - Level Switch"), Display(Description = "LS - Level Switch", Order = 59)]
         LS,
 
-        /// <summary>
-        /// LSH's label reads "High High" like LSHH's, so only the prefix in the label separates the
-        /// two in a list.
-        /// </summary>
-        [Description("LSH - Level Switch High High"), Display(Description = "LSH - Level Switch High High", Order = 60)]
+        [Description("LSH - Level Switch High"), Display(Description = "LSH - Level Switch High", Order = 60)]
         LSH,
 
         [Description("LSL - Level Switch Low"), Display(Description = "LSL - Level Switch Low", Order = 61)]
@@ -243,10 +235,7 @@ namespace RenreRix.Data.ExCompliances
         [Description("LSLL - Level Switch Low Low"), Display(Description = "LSLL - Level Switch Low Low", Order = 63)]
         LSLL,
 
-        /// <summary>
-        /// TSH's label also reads "High High", the same wording as TSHH's.
-        /// </summary>
-        [Description("TSH - Temperature Switch High High"), Display(Description = "TSH - Temperature Switch High High", Order = 64)]
+        [Description("TSH - Temperature Switch High"), Display(Description = "TSH - Temperature Switch High", Order = 64)]
         TSH,
 
         [Description("TSHH - Temperature Switch High High"), Display(Description = "TSHH - Temperature Switch High High", Order = 65)]

@@ -233,13 +233,8 @@ namespace RenreRix.Data.ExCompliances
 		[Description("tcD \n	protection by enclosure - IEC 60079-31 (Older Markings)")]
 		tcD = 49,
 
-		/// <summary>
-		/// tD cites IEC 60079-11 and IEC 60079-25, the same standards as the intrinsic-safety
-		/// entries below it, while the other t markings cite IEC 60079-31. The text is shown to
-		/// users unchanged.
-		/// </summary>
-		[Display(Description = "tD \n	protection by enclosure - IEC 60079-11 and IEC 60079-25 (Older Markings)", Order = 51)]
-		[Description("tD \n	protection by enclosure - IEC 60079-11 and IEC 60079-25 (Older Markings)")]
+		[Display(Description = "tD \n	protection by enclosure - IEC 60079-31 (Older Markings)", Order = 51)]
+		[Description("tD \n	protection by enclosure - IEC 60079-31 (Older Markings)")]
 		tD = 50,
 
 		[Display(Description = "iaD \n	intrinsic safety - IEC 60079-11 and IEC 60079-25 (Older Markings)", Order = 52)]

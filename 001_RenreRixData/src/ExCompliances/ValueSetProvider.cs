@@ -154,7 +154,7 @@ namespace RenreRix.Data.ExCompliances
                 // Reads the property named by GroupSelector, whose value is the enum that selects
                 // the groups.
                 var groupEnum = Entity.GetType().GetProperty(groupSelector).GetValue(Entity);
-                var groupEnumType = groupEnum.GetType();
+                var groupEnumType = groupEnum?.GetType();
 
                 if (groupEnum != null)
                 {

@@ -76,7 +76,7 @@ namespace RenreRix.Data.ImportExport
             {
                 var project = default(Project);
 
-                var importWorkbook = new XLWorkbook(stream);
+                using var importWorkbook = new XLWorkbook(stream);
                 var importWorksheet = importWorkbook.Worksheets.First();
 
                 // Has to be atleast 1 or a table is not available -> bug
@@ -244,7 +244,7 @@ namespace RenreRix.Data.ImportExport
             {
                 cancellationToken.ThrowIfCancellationRequested();
 
-                var workbook = new XLWorkbook();
+                using var workbook = new XLWorkbook();
                 var worksheet = workbook.Worksheets.Add("Ex Register");
 
                 #region Header
@@ -407,7 +407,7 @@ namespace RenreRix.Data.ImportExport
             {
                 cancellationToken.ThrowIfCancellationRequested();
 
-                var workbook = new XLWorkbook();
+                using var workbook = new XLWorkbook();
                 var worksheet = workbook.Worksheets.Add("Ex Register");
 
                 #region Headers

@@ -32,7 +32,7 @@ namespace RenreRix.Data.Services
                 {
                     stream.Seek(0, SeekOrigin.Begin);
 
-                    var ms = ResizeImage(stream, 320, 320);
+                    using var ms = ResizeImage(stream, 320, 320);
                     
                     // Rewound because the resize may return its stream positioned at the end.
                     ms.Seek(0, SeekOrigin.Begin);

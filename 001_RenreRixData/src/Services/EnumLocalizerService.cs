@@ -32,6 +32,11 @@ namespace RenreRix.Data.Services
             string resourceId = value as string;
 			string prefix = (parameter as string);
 			Type typeOfValue = value?.GetType();
+			if (value == null)
+			{
+				// A binding passes null before its data is set; that shows the "none" text.
+				return TextProvider.GetText(null, null, "general_multi_select_none");
+			}
 
 			if (value is Enum) {
                 // An enum value becomes a key such as "Status.Open" before lookup.
@@ -71,6 +76,7 @@ namespace RenreRix.Data.Services
                     // original value.
                     string stringValue = resourceId.Split('.')[1];
                     value = Enum.Parse(typeOfReplacement, stringValue);
+                    typeOfValue = typeOfReplacement;
                 }
                 catch { }
             }

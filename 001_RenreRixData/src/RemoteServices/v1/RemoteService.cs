@@ -47,6 +47,7 @@ namespace RenreRix.Data.RemoteServices.v1
             var response = await ExecuteAndRefreshTokenIfRequiredAsync(() => Factory.CreateClient("authorized"), client => client.GetAsync("api/status", cancellationToken), cancellationToken).ConfigureAwait(false);
             if (!response.IsSuccessStatusCode)
             {
+                return null;
             }
 
             return JsonConvert.DeserializeObject<StatusResponse>(await response.Content.ReadAsStringAsync());
