@@ -95,16 +95,20 @@ namespace RenreRix.Tests
         }
 
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public async Task SignInAsAnotherUser_WipesLocalDataOnYes_StaysSignedOutOnNo(bool wipe)
+        [InlineData(true, true)]
+        [InlineData(true, false)]
+        [InlineData(false, true)]
+        public async Task SignInAsAnotherUser_WipesLocalDataOnYes_StaysSignedOutOnNo(bool wipe, bool photos)
         {
             await StartAsync();
             await SignInAsync("first@test.example");
             await AddProjectsAsync("Alpha plant");
             var attachment = Path.Combine(FileSystem.AppDataDirectory, "attachments", "photo.jpg");
-            Directory.CreateDirectory(Path.GetDirectoryName(attachment));
-            File.WriteAllText(attachment, "jpg");
+            if (photos)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(attachment));
+                File.WriteAllText(attachment, "jpg");
+            }
 
             await StartAsync();
             await SignInAsync("second@test.example");
@@ -114,7 +118,7 @@ namespace RenreRix.Tests
             Assert.Equal(wipe, Top is ProjectsPage);
             Assert.Equal(wipe ? "second@test.example" : null, Settings.Instance.UserData?.Email);
             Assert.Equal(wipe ? 0 : 1, (await StoredProjectsAsync()).Length);
-            Assert.Equal(!wipe, File.Exists(attachment));
+            Assert.Equal(!wipe && photos, File.Exists(attachment));
         }
 
         [Fact]

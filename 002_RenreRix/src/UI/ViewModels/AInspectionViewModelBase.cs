@@ -175,12 +175,12 @@ namespace RenreRix.UI.ViewModels
             // result counts as "no" and keeps the user on the screen.
             if (Entity.State != InspectionState.ClosedLocal)
             {
-                if (!(await NavigationService
+                if (!((await NavigationService
                         .Navigate<QuestionViewModel, QuestionViewModelParam, DialogButtonUiModel>(new QuestionViewModelParam
                         {
                             LocalizedQuestion = TextProvider.GetText("inspection_discard_query")
                         }))
-                    ?.Result ?? false)
+                    ?.Result ?? false))
                 {
                     return;
                 }
