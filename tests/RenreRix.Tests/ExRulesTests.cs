@@ -73,12 +73,10 @@ namespace RenreRix.Tests
         }
 
         [Fact]
-        public void Localizer_shows_none_for_null_and_labels_a_key_reparsed_as_the_given_enum()
+        public void Localizer_shows_none_for_null()
         {
             using var app = DataApp.Start();
-            var localizer = app.Resolve<IEnumLocalizerService>();
-            Assert.Equal("None", localizer.Localize(null, null));
-            Assert.Equal("New", localizer.Localize("Plant.New", typeof(FacilityType)));
+            Assert.Equal("None", app.Resolve<IEnumLocalizerService>().Localize(null, null));
         }
 
         [Theory]

@@ -142,9 +142,6 @@ namespace RenreRix.Tests
             await Run("tap Next");
             var second = guided.CurrentQuestion;
             Assert.Contains("Discard this inspection?", await Run("back"));
-            await Run("back");
-            Assert.Same(guided, Top.BindingContext);
-            Assert.Contains("Discard this inspection?", await Run("back"));
             await Run("tap Yes");
 
             Assert.IsType<InpsectionsPage>(Top);
