@@ -29,14 +29,15 @@ namespace RenreRix.Data.Services
 		/// </summary>
 		public string Localize(object value, object parameter)
 		{
-            string resourceId = value as string;
-			string prefix = (parameter as string);
-			Type typeOfValue = value?.GetType();
 			if (value == null)
 			{
 				// A binding passes null before its data is set; that shows the "none" text.
 				return TextProvider.GetText(null, null, "general_multi_select_none");
 			}
+
+            string resourceId = value as string;
+			string prefix = (parameter as string);
+			Type typeOfValue = value?.GetType();
 
 			if (value is Enum) {
                 // An enum value becomes a key such as "Status.Open" before lookup.
