@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace RenreRix.Data
 {
-    public static class EnumExtensions
+    public static partial class EnumExtensions
     {
         /// <summary>
         /// All values of the enum; the argument only names the type.

@@ -181,7 +181,7 @@ namespace RenreRix.Data.ExCompliances
                     // with no set flags therefore keeps only ungrouped entries.
                     mapping = mapping.Where(x =>
                     {
-                        var groupName = EnumExtensions2.GetDisplayAttribute(x.Key).GroupName?.Split(',');
+                        var groupName = EnumExtensions.GetDisplayAttribute(x.Key).GroupName?.Split(',');
                         if (groupName == null)
                             return true;
 
@@ -199,7 +199,7 @@ namespace RenreRix.Data.ExCompliances
         public virtual Dictionary<TEnum, DisplayAttribute> GetOrderedValueMapping<TEnum>(string key)
             where TEnum : Enum
         {
-            return EnumExtensions2.GetOrderedValueMapping<TEnum>();
+            return EnumExtensions.GetOrderedValueMapping<TEnum>();
         }
     }
 }

@@ -22,7 +22,7 @@ namespace RenreRix.Data.RemoteServices.Models
         public string GetLicenseStatusLabel()
         {
             // Uses the enum's description when the mapping supplies one, otherwise its plain name.
-            var licenseLabel = EnumExtensions2.GetOrderedValueMapping<Entities.LicenseType>()[TableData.LicenseType]?.GetDescription()
+            var licenseLabel = EnumExtensions.GetOrderedValueMapping<Entities.LicenseType>()[TableData.LicenseType]?.GetDescription()
                                ?? TableData.LicenseType.ToString();
 
             // Any non-None type shows its expiry date, even if that date has already passed.

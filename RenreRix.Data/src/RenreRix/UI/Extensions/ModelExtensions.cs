@@ -1,3 +1,4 @@
+using RenreRix.Data;
 using RenreRix.Data.Entities;
 
 namespace RenreRix.UI.Extensions
@@ -33,17 +34,17 @@ namespace RenreRix.UI.Extensions
 
             // A zero value counts as an unset classification, the same value GetLocalizedValue
             // shows as "N/A".
-            if ((long)Entity.ZoneClassDivArea == 0)
+            if (Entity.ZoneClassDivArea == 0)
             {
                 return false;
             }
 
-            if ((long)Entity.GasGroupArea == 0)
+            if (Entity.GasGroupArea == 0)
             {
                 return false;
             }
 
-            if ((long)Entity.TemperatureClassOfArea == 0)
+            if (Entity.TemperatureClassOfArea == 0)
             {
                 return false;
             }
