@@ -300,7 +300,7 @@ namespace RenreRix.Data.Entities
         public string AssociatedApparatus { get => associatedApparatus; set { SetProperty(ref associatedApparatus, value); RaisePropertyChanged(() => ExMarking); } }
 
         [ITRField("E", 47, "E-31", false, "Equipment Gas Group", ITRFieldType.Dropdown)]
-        [Filter("ExCertificationScheme")]
+        [Filter(nameof(ExCertificationScheme))]
 
         public GasGroupAreaType EquipmentGasGroup
         {
@@ -312,7 +312,7 @@ namespace RenreRix.Data.Entities
             }
         }
         [ITRField("E", 48, "E-32", false, "Equipment Temperature Rating (T Class)", ITRFieldType.DropdownMultiple)]
-        [Filter("ExCertificationScheme")]
+        [Filter(nameof(ExCertificationScheme))]
 
 
         public TemperatureClass EquipmentTemperatureRating

@@ -66,17 +66,17 @@ namespace RenreRix.Data.ExCompliances
             // bits it contains.
             if ((Entity.EquipmentDescriptionCategory & EquipmentDescriptionCategory.NonElectrical) == EquipmentDescriptionCategory.NonElectrical)
             {
-                retVal.AddRange(ExMatrices.Protections.Where(x => x.Area == "Non-Electrical").ToList());
+                retVal.AddRange(ExMatrices.Protections.Where(x => x.Area == ExMatrices.NonElectrical).ToList());
             }
 
             if ((Entity.ExIndustry & ExIndustryType.Gases) == ExIndustryType.Gases)
             {
-                retVal.AddRange(ExMatrices.Protections.Where(x => x.Area == "GAS").ToList());
+                retVal.AddRange(ExMatrices.Protections.Where(x => x.Area == ExMatrices.Gas).ToList());
             }
 
             if ((Entity.ExIndustry & ExIndustryType.Dusts) == ExIndustryType.Dusts)
             {
-                retVal.AddRange(ExMatrices.Protections.Where(x => x.Area == "Dust").ToList());
+                retVal.AddRange(ExMatrices.Protections.Where(x => x.Area == ExMatrices.Dust).ToList());
             }
 
             // Mines and Both add the whole matrix, not just one area.

@@ -11,38 +11,32 @@ namespace RenreRix.Data.ExCompliances
     public class ExMatrices
     {
         /// <summary>
-        /// Category name for gas protections. The GAS rows below pass the literal "GAS" rather than
-        /// this constant. If this value changes, those rows stop matching it, and so does anything
-        /// that compares a Protection's category against it.
+        /// Category name for gas protections, the area of the GAS rows below.
         /// </summary>
         public const string Gas = "GAS";
         /// <summary>
-        /// Category name for dust protections. The Dust rows below also use the literal "Dust", so
-        /// this value and those literals have to change together. The comparison is case-sensitive
-        /// wherever ordinary string equality is used. That means "Dust" and "GAS" do not share a
-        /// casing style and must be copied exactly.
+        /// Category name for dust protections, the area of the Dust rows below. The comparison is
+        /// case-sensitive wherever ordinary string equality is used, and "Dust" and "GAS" do not
+        /// share a casing style.
         /// </summary>
         public const string Dust = "Dust";
         /// <summary>
-        /// Category name for non-electrical protections. Unlike the gas and dust rows, the
-        /// Non-Electrical rows below reference this constant directly. Changing it therefore
-        /// changes what those rows carry.
+        /// Category name for non-electrical protections, the area of the Non-Electrical rows below.
         /// </summary>
         public const string NonElectrical = "Non-Electrical";
         /// <summary>
         /// Each prefix is its category name followed by "+". For example, Gas + "+" gives "GAS+",
-        /// and Dust + "+" gives "Dust+". If a category name is edited, its prefix has to be edited
-        /// to match, or the two will no longer line up.
+        /// and Dust + "+" gives "Dust+".
         /// </summary>
-        public const string GasPrefix = "GAS+";
+        public const string GasPrefix = Gas + "+";
         /// <summary>
         /// Same rule as above: Dust followed by "+".
         /// </summary>
-        public const string DustPrefix = "Dust+";
+        public const string DustPrefix = Dust + "+";
         /// <summary>
         /// Same rule as above: NonElectrical followed by "+", giving "Non-Electrical+".
         /// </summary>
-        public const string NonElectricalPrefix = "Non-Electrical+";
+        public const string NonElectricalPrefix = NonElectrical + "+";
 
         /// <summary>
         /// All protection methods, grouped in the order gas, dust, then non-electrical. Enumeration
@@ -59,112 +53,112 @@ namespace RenreRix.Data.ExCompliances
         public static IEnumerable<Protection> Protections { get; } = new Protection[] {
             #region GAS
 
-            new Protection("GAS", ExType.Ex_d, ProtectionType.da, "flameproof", "IEC 60079-1" ),
-            new Protection("GAS", ExType.Ex_d, ProtectionType.db, "flameproof", "IEC 60079-1" ),
-            new Protection("GAS", ExType.Ex_d, ProtectionType.dc, "flameproof", "IEC 60079-1" ),
-            new Protection("GAS", ExType.Ex_d, ProtectionType.d, "flameproof", "IEC 60079-1", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_d, ProtectionType.da, "flameproof", "IEC 60079-1" ),
+            new Protection(Gas, ExType.Ex_d, ProtectionType.db, "flameproof", "IEC 60079-1" ),
+            new Protection(Gas, ExType.Ex_d, ProtectionType.dc, "flameproof", "IEC 60079-1" ),
+            new Protection(Gas, ExType.Ex_d, ProtectionType.d, "flameproof", "IEC 60079-1", "(Older Markings)" ),
 
-            new Protection("GAS", ExType.Ex_e, ProtectionType.eb, "increased safety", "IEC 60079-7" ),
-            new Protection("GAS", ExType.Ex_e, ProtectionType.ec, "increased safety", "IEC 60079-7" ),
-            new Protection("GAS", ExType.Ex_e, ProtectionType.e, "increased safety", "IEC 60079-7", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_e, ProtectionType.eb, "increased safety", "IEC 60079-7" ),
+            new Protection(Gas, ExType.Ex_e, ProtectionType.ec, "increased safety", "IEC 60079-7" ),
+            new Protection(Gas, ExType.Ex_e, ProtectionType.e, "increased safety", "IEC 60079-7", "(Older Markings)" ),
 
-            new Protection("GAS", ExType.Ex_i_nL, ProtectionType.ia, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
-            new Protection("GAS", ExType.Ex_i_nL, ProtectionType.ib, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
-            new Protection("GAS", ExType.Ex_i_nL, ProtectionType.ic, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
+            new Protection(Gas, ExType.Ex_i_nL, ProtectionType.ia, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
+            new Protection(Gas, ExType.Ex_i_nL, ProtectionType.ib, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
+            new Protection(Gas, ExType.Ex_i_nL, ProtectionType.ic, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
 
-            new Protection("GAS", ExType.Ex_m, ProtectionType.m, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
-            new Protection("GAS", ExType.Ex_m, ProtectionType.ma, "encapsulation", "IEC 60079-18" ),
-            new Protection("GAS", ExType.Ex_m, ProtectionType.mb, "encapsulation", "IEC 60079-18" ),
-            new Protection("GAS", ExType.Ex_m, ProtectionType.mc, "encapsulation", "IEC 60079-18"),
+            new Protection(Gas, ExType.Ex_m, ProtectionType.m, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_m, ProtectionType.ma, "encapsulation", "IEC 60079-18" ),
+            new Protection(Gas, ExType.Ex_m, ProtectionType.mb, "encapsulation", "IEC 60079-18" ),
+            new Protection(Gas, ExType.Ex_m, ProtectionType.mc, "encapsulation", "IEC 60079-18"),
 
-            new Protection("GAS", ExType.Ex_n, ProtectionType.n, "non-sparking", "IEC 60079-15", "(Older Markings)" ),
-            new Protection("GAS", ExType.Ex_nA, ProtectionType.nA, "non-sparking", "IEC 60079-15", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_n, ProtectionType.n, "non-sparking", "IEC 60079-15", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_nA, ProtectionType.nA, "non-sparking", "IEC 60079-15", "(Older Markings)" ),
 
-            new Protection("GAS", ExType.Ex_nC, ProtectionType.nC, "protected sparking", "IEC 60079-15", "- Multiple Technologies Ex nC > Ex dc Ex nC > Ex mc" ),
-            new Protection("GAS", ExType.Ex_nC, ProtectionType.nR, "restricted breathing", "IEC 60079-15" ),
+            new Protection(Gas, ExType.Ex_nC, ProtectionType.nC, "protected sparking", "IEC 60079-15", "- Multiple Technologies Ex nC > Ex dc Ex nC > Ex mc" ),
+            new Protection(Gas, ExType.Ex_nC, ProtectionType.nR, "restricted breathing", "IEC 60079-15" ),
 
-            new Protection("GAS", ExType.Ex_e, ProtectionType.IEC_60079_30, "Heat Tracing", "IEC 60079-30-1 and 60079-30-2" ),
+            new Protection(Gas, ExType.Ex_e, ProtectionType.IEC_60079_30, "Heat Tracing", "IEC 60079-30-1 and 60079-30-2" ),
 
-            new Protection("GAS", ExType.Ex_o, ProtectionType.ob, "liquid (oil) immersion", "IEC 60079-6" ),
-            new Protection("GAS", ExType.Ex_o, ProtectionType.oc, "liquid (oil) immersion", "IEC 60079-6" ),
-            new Protection("GAS", ExType.Ex_o, ProtectionType.o, "liquid (oil) immersion", "IEC 60079-6", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_o, ProtectionType.ob, "liquid (oil) immersion", "IEC 60079-6" ),
+            new Protection(Gas, ExType.Ex_o, ProtectionType.oc, "liquid (oil) immersion", "IEC 60079-6" ),
+            new Protection(Gas, ExType.Ex_o, ProtectionType.o, "liquid (oil) immersion", "IEC 60079-6", "(Older Markings)" ),
 
-            new Protection("GAS", ExType.Ex_op, ProtectionType.op_is, "optical radiation, inherently safe", "IEC 60079-28" ),
-            new Protection("GAS", ExType.Ex_op, ProtectionType.op_pr, "optical radiation, protected fibre", "IEC 60079-28" ),
-            new Protection("GAS", ExType.Ex_op, ProtectionType.op_sh, "optical radiation, interlock", "IEC 60079-28" ),
+            new Protection(Gas, ExType.Ex_op, ProtectionType.op_is, "optical radiation, inherently safe", "IEC 60079-28" ),
+            new Protection(Gas, ExType.Ex_op, ProtectionType.op_pr, "optical radiation, protected fibre", "IEC 60079-28" ),
+            new Protection(Gas, ExType.Ex_op, ProtectionType.op_sh, "optical radiation, interlock", "IEC 60079-28" ),
 
-            new Protection("GAS", ExType.Ex_p, ProtectionType.pxb, "pressurization (enclosure)", "IEC 60079-2" ),
-            new Protection("GAS", ExType.Ex_p, ProtectionType.pyb, "pressurization (enclosure)", "IEC 60079-2" ),
-            new Protection("GAS", ExType.Ex_p, ProtectionType.pzc, "pressurization (enclosure)", "IEC 60079-2" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.pxb, "pressurization (enclosure)", "IEC 60079-2" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.pyb, "pressurization (enclosure)", "IEC 60079-2" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.pzc, "pressurization (enclosure)", "IEC 60079-2" ),
 
-            new Protection("GAS", ExType.Ex_p_Rooms, ProtectionType.pb, "pressurization (rooms)", "IEC 60079-13" ),
-            new Protection("GAS", ExType.Ex_p_Rooms, ProtectionType.pc, "pressurization (rooms)", "IEC 60079-13" ),
+            new Protection(Gas, ExType.Ex_p_Rooms, ProtectionType.pb, "pressurization (rooms)", "IEC 60079-13" ),
+            new Protection(Gas, ExType.Ex_p_Rooms, ProtectionType.pc, "pressurization (rooms)", "IEC 60079-13" ),
 
 
-            new Protection("GAS", ExType.Ex_v_Rooms, ProtectionType.vc, "pressurization (rooms)", "IEC 60079-13" ),
+            new Protection(Gas, ExType.Ex_v_Rooms, ProtectionType.vc, "pressurization (rooms)", "IEC 60079-13" ),
             
-            new Protection("GAS", ExType.Ex_p, ProtectionType.pv, "pressurization ventilation (enclosure)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
-            new Protection("GAS", ExType.Ex_p, ProtectionType.px, "pressurization (enclosure or rooms)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
-            new Protection("GAS", ExType.Ex_p, ProtectionType.py, "pressurization (enclosure or rooms)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
-            new Protection("GAS", ExType.Ex_p, ProtectionType.pz, "pressurization (enclosure or rooms)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
-            new Protection("GAS", ExType.Ex_p, ProtectionType.p, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.pv, "pressurization ventilation (enclosure)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.px, "pressurization (enclosure or rooms)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.py, "pressurization (enclosure or rooms)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.pz, "pressurization (enclosure or rooms)", "IEC 60079-2 or 60079-13", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_p, ProtectionType.p, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
 
-            new Protection("GAS", ExType.Ex_q, ProtectionType.q, "power filling", "IEC 60079-5" ),
-            new Protection("GAS", ExType.Ex_q, ProtectionType.qb, "power filling", "IEC 60079-5" ),
-            new Protection("GAS", ExType.Ex_q, ProtectionType.qc, "power filling", "IEC 60079-5" ),
+            new Protection(Gas, ExType.Ex_q, ProtectionType.q, "power filling", "IEC 60079-5" ),
+            new Protection(Gas, ExType.Ex_q, ProtectionType.qb, "power filling", "IEC 60079-5" ),
+            new Protection(Gas, ExType.Ex_q, ProtectionType.qc, "power filling", "IEC 60079-5" ),
 
-            new Protection("GAS", ExType.Ex_s, ProtectionType.s, "special protection", "IEC 60079-33", "(Older Markings)" ),
-            new Protection("GAS", ExType.Ex_s, ProtectionType.sa, "special protection", "IEC 60079-33" ),
-            new Protection("GAS", ExType.Ex_s, ProtectionType.sb, "special protection", "IEC 60079-33" ),
-            new Protection("GAS", ExType.Ex_s, ProtectionType.sc, "special protection", "IEC 60079-33" ),
+            new Protection(Gas, ExType.Ex_s, ProtectionType.s, "special protection", "IEC 60079-33", "(Older Markings)" ),
+            new Protection(Gas, ExType.Ex_s, ProtectionType.sa, "special protection", "IEC 60079-33" ),
+            new Protection(Gas, ExType.Ex_s, ProtectionType.sb, "special protection", "IEC 60079-33" ),
+            new Protection(Gas, ExType.Ex_s, ProtectionType.sc, "special protection", "IEC 60079-33" ),
 
             #endregion
 
             #region Dust
 
 
-            new Protection("Dust", ExType.Ex_t, ProtectionType.t, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.ta, "protection by enclosure", "IEC 60079-31" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.tb, "protection by enclosure", "IEC 60079-31" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.tc, "protection by enclosure", "IEC 60079-31" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.taD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.tbD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.tcD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.tD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_t, ProtectionType.IEC_60079_30, "Heat Tracing", "IEC 60079-30-1 and 60079-30-2" ),
-            new Protection("Dust", ExType.Ex_i_nL, ProtectionType.ia, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
-            new Protection("Dust", ExType.Ex_i_nL, ProtectionType.ib, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
-            new Protection("Dust", ExType.Ex_i_nL, ProtectionType.ic, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
-            new Protection("Dust", ExType.Ex_i_nL, ProtectionType.iaD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_i_nL, ProtectionType.ibD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_i_nL, ProtectionType.icD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_i_nL, ProtectionType.iD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.m, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.ma, "encapsulation", "IEC 60079-18" ),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.mb, "encapsulation", "IEC 60079-18" ),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.mc, "encapsulation", "IEC 60079-18"),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.maD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.mbD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.mcD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_m, ProtectionType.mD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_op, ProtectionType.op_is, "optical radiation, inherently safe", "IEC 60079-28" ),
-            new Protection("Dust", ExType.Ex_op, ProtectionType.op_pr, "optical radiation, protected fibre", "IEC 60079-28" ),
-            new Protection("Dust", ExType.Ex_op, ProtectionType.op_sh, "optical radiation, interlock", "IEC 60079-28" ),
-            new Protection("Dust", ExType.Ex_p, ProtectionType.pxb, "pressurization (enclosure)", "IEC 60079-2" ),
-            new Protection("Dust", ExType.Ex_p, ProtectionType.pyb, "pressurization (enclosure)", "IEC 60079-2" ),
-            new Protection("Dust", ExType.Ex_p, ProtectionType.pzc, "pressurization (enclosure)", "IEC 60079-2" ),
-            new Protection("Dust", ExType.Ex_p, ProtectionType.p, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_p, ProtectionType.pD, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_p_Rooms, ProtectionType.pb, "pressurization (rooms)", "IEC 60079-13" ),
-            new Protection("Dust", ExType.Ex_p_Rooms, ProtectionType.pc, "pressurization (rooms)", "IEC 60079-13" ),
-            new Protection("Dust", ExType.Ex_p, ProtectionType.pbD, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_p, ProtectionType.pcD, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_p_Rooms, ProtectionType.vc, "artifical ventilation (rooms)", "IEC 60079-13" ),
-            new Protection("Dust", ExType.Ex_p_Rooms, ProtectionType.vcD, "artifical ventilation (rooms)", "IEC 60079-13" ),
-            new Protection("Dust", ExType.Ex_s, ProtectionType.s, "special protection", "IEC 60079-33", "(Older Markings)" ),
-            new Protection("Dust", ExType.Ex_s, ProtectionType.sa, "special protection", "IEC 60079-33" ),
-            new Protection("Dust", ExType.Ex_s, ProtectionType.sb, "special protection", "IEC 60079-33" ),
-            new Protection("Dust", ExType.Ex_s, ProtectionType.sc, "special protection", "IEC 60079-33" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.t, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.ta, "protection by enclosure", "IEC 60079-31" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.tb, "protection by enclosure", "IEC 60079-31" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.tc, "protection by enclosure", "IEC 60079-31" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.taD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.tbD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.tcD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.tD, "protection by enclosure", "IEC 60079-31", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_t, ProtectionType.IEC_60079_30, "Heat Tracing", "IEC 60079-30-1 and 60079-30-2" ),
+            new Protection(Dust, ExType.Ex_i_nL, ProtectionType.ia, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
+            new Protection(Dust, ExType.Ex_i_nL, ProtectionType.ib, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
+            new Protection(Dust, ExType.Ex_i_nL, ProtectionType.ic, "intrinsic safety", "IEC 60079-11 and IEC 60079-25" ),
+            new Protection(Dust, ExType.Ex_i_nL, ProtectionType.iaD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_i_nL, ProtectionType.ibD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_i_nL, ProtectionType.icD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_i_nL, ProtectionType.iD, "intrinsic safety", "IEC 60079-11 and IEC 60079-25", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.m, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.ma, "encapsulation", "IEC 60079-18" ),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.mb, "encapsulation", "IEC 60079-18" ),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.mc, "encapsulation", "IEC 60079-18"),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.maD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.mbD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.mcD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_m, ProtectionType.mD, "encapsulation", "IEC 60079-18", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_op, ProtectionType.op_is, "optical radiation, inherently safe", "IEC 60079-28" ),
+            new Protection(Dust, ExType.Ex_op, ProtectionType.op_pr, "optical radiation, protected fibre", "IEC 60079-28" ),
+            new Protection(Dust, ExType.Ex_op, ProtectionType.op_sh, "optical radiation, interlock", "IEC 60079-28" ),
+            new Protection(Dust, ExType.Ex_p, ProtectionType.pxb, "pressurization (enclosure)", "IEC 60079-2" ),
+            new Protection(Dust, ExType.Ex_p, ProtectionType.pyb, "pressurization (enclosure)", "IEC 60079-2" ),
+            new Protection(Dust, ExType.Ex_p, ProtectionType.pzc, "pressurization (enclosure)", "IEC 60079-2" ),
+            new Protection(Dust, ExType.Ex_p, ProtectionType.p, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_p, ProtectionType.pD, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_p_Rooms, ProtectionType.pb, "pressurization (rooms)", "IEC 60079-13" ),
+            new Protection(Dust, ExType.Ex_p_Rooms, ProtectionType.pc, "pressurization (rooms)", "IEC 60079-13" ),
+            new Protection(Dust, ExType.Ex_p, ProtectionType.pbD, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_p, ProtectionType.pcD, "pressurization (enclosure)", "IEC 60079-2", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_p_Rooms, ProtectionType.vc, "artifical ventilation (rooms)", "IEC 60079-13" ),
+            new Protection(Dust, ExType.Ex_p_Rooms, ProtectionType.vcD, "artifical ventilation (rooms)", "IEC 60079-13" ),
+            new Protection(Dust, ExType.Ex_s, ProtectionType.s, "special protection", "IEC 60079-33", "(Older Markings)" ),
+            new Protection(Dust, ExType.Ex_s, ProtectionType.sa, "special protection", "IEC 60079-33" ),
+            new Protection(Dust, ExType.Ex_s, ProtectionType.sb, "special protection", "IEC 60079-33" ),
+            new Protection(Dust, ExType.Ex_s, ProtectionType.sc, "special protection", "IEC 60079-33" ),
 
             #endregion
 
