@@ -198,9 +198,8 @@ namespace RenreRix.Data
 			{
 				return new PlantType[] { PlantType.Pi, PlantType.Si, PlantType.Ne, PlantType.No, PlantType.Cp };
 			}
-			// An unrecognised facility yields one element holding the default PlantType value, not
-			// an empty list.
-			return new PlantType[1];
+			// An unrecognised facility yields one element holding PlantType.Unset, not an empty list.
+			return new PlantType[] { PlantType.Unset };
 		}
 
 		public static IEnumerable<GradeOfInspection> CreateList(this PlantType plant)
@@ -257,15 +256,15 @@ namespace RenreRix.Data
 					(equipmentDescriptionCategory & EquipmentDescriptionCategory.Valves) == EquipmentDescriptionCategory.Valves;
 		}
 
-		public static bool IsEquipmentItrCompatible(this Entities.Equipment equipment, Entities.Equipment equipment2)
+		public static bool IsEquipmentItrCompatible(this Entities.Equipment equipment, Entities.Equipment inspectionEquipment)
 		{
 			bool isCompatible = true;
 			// Two items are compatible only when industry, description category and protection
 			// technique all match exactly. Other fields may differ, and a missing second item
 			// (an inspection without its equipment copy) is compatible.
-			if (equipment2 != null && (equipment.ExIndustry != equipment2.ExIndustry ||
-				equipment.EquipmentDescriptionCategory != equipment2.EquipmentDescriptionCategory ||
-				equipment.ProtectionTechnique != equipment2.ProtectionTechnique))
+			if (inspectionEquipment != null && (equipment.ExIndustry != inspectionEquipment.ExIndustry ||
+				equipment.EquipmentDescriptionCategory != inspectionEquipment.EquipmentDescriptionCategory ||
+				equipment.ProtectionTechnique != inspectionEquipment.ProtectionTechnique))
 			{
 				isCompatible = false;
 			}

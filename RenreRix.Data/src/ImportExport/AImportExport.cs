@@ -55,11 +55,11 @@ namespace RenreRix.Data.ImportExport
             Cleanup();
             var totalProjectMediaSize = await attachmentService.GetMediaContentSize(project).ConfigureAwait(false);
             var projectContainer = await BuildTreeAndCopyAttachmentFilesAsync(project, workpacks, cancellationToken, premium).ConfigureAwait(false);
-            var totalWorkpackCount = projectContainer.WorkpackContainers.SelectMany(x => x.EquipmentContainers).ToList().Count;
+            var totalEquipmentCount = projectContainer.WorkpackContainers.SelectMany(x => x.EquipmentContainers).ToList().Count;
             // Estimate is the media size plus 3,000,000 bytes per equipment container. For
             // example, 10,000,000 bytes of media and 4 containers give 10,000,000 + 12,000,000 =
             // 22,000,000.
-            return totalProjectMediaSize + totalWorkpackCount * 3000L * 1000;
+            return totalProjectMediaSize + totalEquipmentCount * Constants.EstimatedItrSize;
         }
 
         protected virtual async Task CreateExRegistrationAndPucnhlistAsync(Project project, IEnumerable<Workpack> workpacks, Action<string> reportSubStep, bool isPremium = true,

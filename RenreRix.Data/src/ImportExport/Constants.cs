@@ -1,8 +1,7 @@
 namespace RenreRix.Data.ImportExport
 {
     /// <summary>
-    /// These are rough per-item byte estimates, probably used when predicting the size of an export
-    /// zip.
+    /// Rough per-item byte estimates, used when predicting the size of an export zip.
     /// </summary>
     public static class Constants
     {

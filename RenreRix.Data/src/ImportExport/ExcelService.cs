@@ -74,7 +74,7 @@ namespace RenreRix.Data.ImportExport
 
             try
             {
-                var project = default(Project);
+                Project project = null;
 
                 using var importWorkbook = new XLWorkbook(stream);
                 var importWorksheet = importWorkbook.Worksheets.First();
@@ -512,10 +512,10 @@ namespace RenreRix.Data.ImportExport
                             col++;
 
                             // Photo
-                            var filename = failureContainer.Attachments.FirstOrDefault();
+                            var firstAttachment = failureContainer.Attachments.FirstOrDefault();
                             // Only the first attachment is listed. DirectoryInfo.Name returns the
                             // last path segment, so ".../photos/a.jpg" becomes "a.jpg".
-                            worksheet.Cell(row, col).Value = filename != null ? new DirectoryInfo(attachmentService.GetAbsolutePath(filename)).Name : string.Empty;
+                            worksheet.Cell(row, col).Value = firstAttachment != null ? new DirectoryInfo(attachmentService.GetAbsolutePath(firstAttachment)).Name : string.Empty;
                             col++;
 
                             #endregion

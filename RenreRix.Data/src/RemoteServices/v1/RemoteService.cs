@@ -2,6 +2,7 @@ using Ixdetix.Data.RemoteServices;
 using Ixdetix.Data.RemoteServices.Models;
 using RenreRix.Data.Messages;
 using RenreRix.Data.Services;
+using RenreRix.Data.Services.HttpClientFactory;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
 using Newtonsoft.Json;
@@ -44,7 +45,7 @@ namespace RenreRix.Data.RemoteServices.v1
         /// </summary>
         public override async Task<StatusResponse?> GetApiStatusAsync(CancellationToken cancellationToken = default)
         {
-            var response = await ExecuteAndRefreshTokenIfRequiredAsync(() => Factory.CreateClient("authorized"), client => client.GetAsync("api/status", cancellationToken), cancellationToken).ConfigureAwait(false);
+            var response = await ExecuteAndRefreshTokenIfRequiredAsync(() => Factory.CreateClient(Constants.HttpClientAuthorized), client => client.GetAsync(Constants.Endpoint_Status, cancellationToken), cancellationToken).ConfigureAwait(false);
             if (!response.IsSuccessStatusCode)
             {
                 return null;

@@ -12,14 +12,14 @@ namespace RenreRix.Data.Services.HttpClientFactory
         {
             // The configure delegate runs each time a client is created, so settings are read
             // again then.
-            serviceCollection.AddHttpClient("anonymus",  (client) =>
+            serviceCollection.AddHttpClient(Constants.HttpClientAnonymus,  (client) =>
             {
                 var settingService = resolveSettings();                
                 client.BaseAddress = new Uri(settingService.Endpoint);
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             }); 
             
-            serviceCollection.AddHttpClient("authorized", (client) => {
+            serviceCollection.AddHttpClient(Constants.HttpClientAuthorized, (client) => {
                 var settingService = resolveSettings();
                 client.BaseAddress = new Uri(settingService.Endpoint);
                 client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue() { NoCache = true };
