@@ -109,6 +109,6 @@ namespace Ixdetix.ViewModels
         /// containment, or whole-string equality that also ignores accents: "Café" matches "cafe",
         /// but "Café bar" does not.
         /// </summary>
-        protected override Task<IEnumerable<TSubject>> InternalFilterAsync(CancellationToken searchCancellationToken, string filterTextParam) => Task.FromResult((IEnumerable<TSubject>)cachedEntities.Where(x => !string.IsNullOrEmpty(x?.Description) && (x.Description.IndexOf(filterTextParam, 0, StringComparison.CurrentCultureIgnoreCase) != -1 || string.Compare(x.Description, filterTextParam, CultureInfo.CurrentCulture, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) == 0)).ToList());
+        protected override Task<IEnumerable<TSubject>> InternalFilterAsync(CancellationToken searchCancellationToken, string filterTextParam) => Task.FromResult<IEnumerable<TSubject>>(cachedEntities.Where(x => !string.IsNullOrEmpty(x?.Description) && (x.Description.IndexOf(filterTextParam, 0, StringComparison.CurrentCultureIgnoreCase) != -1 || string.Compare(x.Description, filterTextParam, CultureInfo.CurrentCulture, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) == 0)).ToList());
     }
 }

@@ -44,7 +44,7 @@ namespace RenreRix.UI.Converters
 
         public virtual object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var emptyString = value as string;
+            var stringValue = value as string;
             // With a parameter set, null or empty input shows the localized "none" text.
             if ((value == null || string.Empty.Equals(value)) && parameter != null)
             {
@@ -52,7 +52,7 @@ namespace RenreRix.UI.Converters
             }
 
             // Without a parameter, null or an empty non-enum value gives "<??? - ???>".
-            if (value == null || (string.IsNullOrEmpty(emptyString) && !(value is Enum)))
+            if (value == null || (string.IsNullOrEmpty(stringValue) && !(value is Enum)))
             {
                 return NotFoundPrefix + " - ???>";
             }

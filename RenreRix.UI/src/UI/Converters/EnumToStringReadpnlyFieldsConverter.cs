@@ -13,18 +13,17 @@ namespace RenreRix.UI.Converters
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             //Null readonly fields do converter to NA string if enum
-            var b = base.Convert(value, targetType, parameter, culture) as string;
-            if (b != null)
+            var text = base.Convert(value, targetType, parameter, culture) as string;
+            if (text != null)
             {
-                var c = b as string;
                 // Empty text or the "none" text both become "N/A".
-                if (String.IsNullOrEmpty(c) || c == TextProvider.GetText(null, null, "general_multi_select_none"))
+                if (String.IsNullOrEmpty(text) || text == TextProvider.GetText(null, null, "general_multi_select_none"))
                 {
-                    b = "N/A";
+                    text = "N/A";
                 }
             }
 
-            return b;
+            return text;
         }
     }
 }

@@ -47,7 +47,7 @@ namespace RenreRix.UI.Extensions
         /// <summary>
         /// Re-allows destruction of the calling view model before closing the second one.
         /// </summary>
-        public static async Task<bool> Close(this IMvxViewModel viewModel, IMvxViewModel viewModel2)
+        public static async Task<bool> Close(this IMvxViewModel viewModel, IMvxViewModel viewModelToClose)
         {
             if (viewModel is ViewModelBase viewModelBase)
             {
@@ -55,16 +55,16 @@ namespace RenreRix.UI.Extensions
                 // without it.
                 viewModelBase.CanViewDestroy = true;
             }
-            return await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(viewModel2);
+            return await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(viewModelToClose);
         }
 
-        public static Task<bool> Close<TResult>(this IMvxViewModelResult<TResult> viewModel, IMvxViewModelResult<TResult> viewModel2, TResult result)
+        public static Task<bool> Close<TResult>(this IMvxViewModelResult<TResult> viewModel, IMvxViewModelResult<TResult> viewModelToClose, TResult result)
         {
             if (viewModel is ViewModelBase viewModelBase)
             {
                 viewModelBase.CanViewDestroy = true;
             }
-            return Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(viewModel2, result);
+            return Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(viewModelToClose, result);
         }
 
         /// <summary>

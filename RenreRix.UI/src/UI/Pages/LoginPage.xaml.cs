@@ -40,11 +40,11 @@ namespace RenreRix.UI.Pages
             Launcher.OpenAsync("http://docs.example/docs/TAC.pdf").ConfigureAwait(false);
         }
 
-        volatile int clicked = 0;
+        volatile int logoTapCount = 0;
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            clicked++;
-            if (clicked > 10)
+            logoTapCount++;
+            if (logoTapCount > 10)
             {
                 DevSettingsLabel.IsVisible = true;
                 DevSettingsPanel.IsVisible = true;

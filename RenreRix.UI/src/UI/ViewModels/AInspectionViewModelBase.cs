@@ -34,7 +34,7 @@ namespace RenreRix.UI.ViewModels
     public abstract class AInspectionViewModelBase : ARenrerixEditorViewModel<Inspection, IInspectionRepository>
     {
         private bool saved;
-        private MvvmCross.ViewModels.MvxObservableCollection<RenreRix.UI.UiModels.AInspectionUiModel> questions = new MvxObservableCollection<AInspectionUiModel>();
+        private MvxObservableCollection<AInspectionUiModel> questions = new MvxObservableCollection<AInspectionUiModel>();
         private readonly ILicenseService licenseService;
         private readonly IProfileRemoteService profileRemoteService;
 

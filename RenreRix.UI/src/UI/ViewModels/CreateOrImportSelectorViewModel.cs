@@ -101,7 +101,7 @@ namespace RenreRix.UI.ViewModels
 
         public virtual async Task ExecuteExportExcelTemplateCommandAsync()
         {
-            var cancellationToken = new CancellationTokenSource();
+            var cancellationTokenSource = new CancellationTokenSource();
 
             await NavigationService.Navigate<ExportLoadingViewModel, LoadingViewModelParameter>(new LoadingViewModelParameter()
             {
@@ -128,7 +128,7 @@ namespace RenreRix.UI.ViewModels
 
                         // Cancelling the token tells the loading screen to stop waiting before the
                         // error alert is shown.
-                        cancellationToken.Cancel();
+                        cancellationTokenSource.Cancel();
 
                         await ShowAlertWithKey("settings_error_excel_template", true);
                     }
@@ -138,7 +138,7 @@ namespace RenreRix.UI.ViewModels
                     }
                 }),
                 TimeoutInMilliseconds = 2 * 60 * 1000,
-                Token = cancellationToken.Token
+                Token = cancellationTokenSource.Token
             });
         }
 
@@ -180,7 +180,7 @@ namespace RenreRix.UI.ViewModels
                 };
                 // Progress<string> may report on a worker thread, so the message is marshalled to
                 // the main thread before it changes what the loading screen shows.
-                var progressReport = new Progress<string>(_ => InvokeOnMainThread(() => param.Message = _));
+                var progressReport = new Progress<string>(message => InvokeOnMainThread(() => param.Message = message));
                 param.RunningTask = Task.Run(() => InternalImportAsync(projectSelectorType, resultSource, cancellationTokenSource, progressReport));
 
                 await NavigationService.Navigate(importViewModel, param).ConfigureAwait(false);
@@ -220,7 +220,7 @@ namespace RenreRix.UI.ViewModels
             return null;
         }
 
-        private async Task InternalImportAsync(ProjectSelectorType projectSelectorType, TaskCompletionSource<Project> source, CancellationTokenSource cancellationToken, Progress<string> progressReport)
+        private async Task InternalImportAsync(ProjectSelectorType projectSelectorType, TaskCompletionSource<Project> source, CancellationTokenSource cancellationTokenSource, Progress<string> progressReport)
         {
             try
             {
@@ -244,18 +244,18 @@ namespace RenreRix.UI.ViewModels
                         using var projectImportExportService = Mvx.IoCProvider.Resolve<IProjectImportExportService>();
 
                         var stats = new RenreRix.Data.ImportExport.Models.ProjectImportStatisticsContainer();
-                        project = await projectImportExportService.ImportProjectAsync(await result.OpenReadAsync(), stats, progressReport, cancellationToken.Token).ConfigureAwait(false);
+                        project = await projectImportExportService.ImportProjectAsync(await result.OpenReadAsync(), stats, progressReport, cancellationTokenSource.Token).ConfigureAwait(false);
 
                         // The seven counters fill the placeholders of the localized statistics
                         // text in this order.
-                        var statsStrTest = string.Format(TextProvider.GetText(null, null, "project_import_statistics"), stats.ImportedProjects, stats.MergedProjects, stats.ImportedWorkpacks, stats.MergedWorkpacks, stats.ImportedEquipments, stats.MergedEquipments, stats.ImportedInspections);
-                        await ShowAlert(statsStrTest, false);
+                        var statisticsText = string.Format(TextProvider.GetText(null, null, "project_import_statistics"), stats.ImportedProjects, stats.MergedProjects, stats.ImportedWorkpacks, stats.MergedWorkpacks, stats.ImportedEquipments, stats.MergedEquipments, stats.ImportedInspections);
+                        await ShowAlert(statisticsText, false);
                     }
                     else
                     {
                         using var excelImportExportService = Mvx.IoCProvider.Resolve<IExcelService>();
 
-                        project = await excelImportExportService.ImportAsync(await result.OpenReadAsync(), cancellationToken.Token).ConfigureAwait(false);
+                        project = await excelImportExportService.ImportAsync(await result.OpenReadAsync(), cancellationTokenSource.Token).ConfigureAwait(false);
                     }
 
                     // TrySet is used because the loading screen may already have cancelled the

@@ -166,21 +166,21 @@ namespace RenreRix.UI.ViewModels
                 var options = await AskWhatToExportAsync(premium).ConfigureAwait(false);
                 if (options == null) return;
 
-                var cancellationToken = new CancellationTokenSource();
+                var cancellationTokenSource = new CancellationTokenSource();
                 var param = new LoadingViewModelParameter
                 {
                     TimeoutInMilliseconds = int.MaxValue,
-                    Token = cancellationToken.Token,
-                    Cancel = () => cancellationToken.Cancel(),
+                    Token = cancellationTokenSource.Token,
+                    Cancel = () => cancellationTokenSource.Cancel(),
                     CanBeCancelled = true
                 };
 
                 // Progress messages are moved onto the main thread because param.Message feeds the
                 // loading page.
-                var progressReport = new Progress<string>(_ => InvokeOnMainThread(() => param.Message = _));
+                var progressReport = new Progress<string>(message => InvokeOnMainThread(() => param.Message = message));
                 // The export runs on a worker thread. The loading page gets the running task, the
                 // token and the cancel callback, and waits on that task.
-                param.RunningTask = Task.Run(() => ExportProjectAsync(selectedWorkpacks, cancellationToken, options, progressReport));
+                param.RunningTask = Task.Run(() => ExportProjectAsync(selectedWorkpacks, cancellationTokenSource, options, progressReport));
 
                 await NavigationService.Navigate<ExportLoadingViewModel, LoadingViewModelParameter>(param);
                 await param.RunningTask;
@@ -331,7 +331,7 @@ namespace RenreRix.UI.ViewModels
             // Each selected item is cast back to get its Workpack. If the picker returns null, the
             // whole result is null.
             var selectedWorkpacks = result?.ToList()
-                                          .Select(x => ((MultiSelectableUIModel<Workpack>)(object)x).Data);
+                                          .Select(x => ((MultiSelectableUIModel<Workpack>)x).Data);
 
             return selectedWorkpacks;
         }
@@ -354,7 +354,7 @@ namespace RenreRix.UI.ViewModels
             await RaisePropertyChanged(nameof(DueDate));
         }
 
-        private async Task ExportProjectAsync(IEnumerable<Workpack> workpacks, CancellationTokenSource cancellationToken, ExportOptions options,
+        private async Task ExportProjectAsync(IEnumerable<Workpack> workpacks, CancellationTokenSource cancellationTokenSource, ExportOptions options,
                                               Progress<string> progressReport)
         {
             try
@@ -374,7 +374,7 @@ namespace RenreRix.UI.ViewModels
                                                          .ConfigureAwait(false);
 
                     using var projectImportExportService = MvvmCross.Mvx.IoCProvider.Resolve<IProjectImportExportService>();
-                    var totalProjectMediaSize = await projectImportExportService.CalculateEstimatedZipSizeAsync(Entity, workpacks, options.IsPremiumUser, cancellationToken.Token);
+                    var totalProjectMediaSize = await projectImportExportService.CalculateEstimatedZipSizeAsync(Entity, workpacks, options.IsPremiumUser, cancellationTokenSource.Token);
                     // Bytes are converted to megabytes by dividing twice by 1024, so 1,048,576
                     // bytes becomes 1 MB.
                     var totalProjectMediaSizeMb = totalProjectMediaSize / 1024 / 1024;
@@ -385,7 +385,7 @@ namespace RenreRix.UI.ViewModels
                     if (!((await NavigationService.Navigate<QuestionViewModel, QuestionViewModelParam, DialogButtonUiModel>(new QuestionViewModelParam {LocalizedQuestion = string.Format(TextProvider.GetText("project_export_info_format"), totalProjectMediaSizeMb, freeMb)}))?.Result ?? false))
                         return;
 
-                    var file = await projectImportExportService.ExportProjectAsync(Entity, workpacks, user, options, progressReport, cancellationToken.Token);
+                    var file = await projectImportExportService.ExportProjectAsync(Entity, workpacks, user, options, progressReport, cancellationTokenSource.Token);
 
                     await Share.RequestAsync(new ShareFileRequest
                                              {
@@ -409,7 +409,7 @@ namespace RenreRix.UI.ViewModels
                 {
                     Logger.TrackError(ex);
                     // Other failures cancel the token so that work still tied to it stops.
-                    cancellationToken.Cancel();
+                    cancellationTokenSource.Cancel();
 
                     await ShowAlertWithKey("project_error_project_export", true);
                     return;

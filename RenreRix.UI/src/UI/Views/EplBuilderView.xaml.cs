@@ -11,7 +11,7 @@ namespace RenreRix.UI.Views
         /// <summary>
         /// Every change, including one arriving through a binding, re-highlights the buttons.
         /// </summary>
-        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(EplBuilderView), defaultValue: default(string), defaultBindingMode: BindingMode.TwoWay, propertyChanged: (b, o, n) => {
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(EplBuilderView), defaultValue: null, defaultBindingMode: BindingMode.TwoWay, propertyChanged: (b, o, n) => {
             (b as EplBuilderView).Refresh();
         });
 
@@ -77,18 +77,18 @@ namespace RenreRix.UI.Views
 
         void Refresh()
         {
-            string s = this.Text ?? string.Empty;
+            string text = this.Text ?? string.Empty;
 
             // A selected code gets a null style. Unselected codes borrow Period's style, which
             // Refresh never changes.
-            Ma.Style = s.Contains("Ma") ? null : this.Period.Style;
-            Ga.Style = s.Contains("Ga") ? null : this.Period.Style;
-            Da.Style = s.Contains("Da") ? null : this.Period.Style;
-            Mb.Style = s.Contains("Mb") ? null : this.Period.Style;
-            Gb.Style = s.Contains("Gb") ? null : this.Period.Style;
-            Db.Style = s.Contains("Db") ? null : this.Period.Style;
-            Gc.Style = s.Contains("Gc") ? null : this.Period.Style;
-            Dc.Style = s.Contains("Dc") ? null : this.Period.Style;
+            Ma.Style = text.Contains("Ma") ? null : this.Period.Style;
+            Ga.Style = text.Contains("Ga") ? null : this.Period.Style;
+            Da.Style = text.Contains("Da") ? null : this.Period.Style;
+            Mb.Style = text.Contains("Mb") ? null : this.Period.Style;
+            Gb.Style = text.Contains("Gb") ? null : this.Period.Style;
+            Db.Style = text.Contains("Db") ? null : this.Period.Style;
+            Gc.Style = text.Contains("Gc") ? null : this.Period.Style;
+            Dc.Style = text.Contains("Dc") ? null : this.Period.Style;
         }
     }
 }

@@ -13,8 +13,6 @@ namespace RenreRix.UI.Views
     {
         public static readonly BindableProperty EntityProperty = BindableProperty.Create(nameof(Entity), typeof(Equipment), typeof(SafetyBarrierDetailsView));
 
-        private SafetyBarrierDetailsView This;
-
         public SafetyBarrierDetailsView() { InitializeComponent(); }
 
         public Equipment Entity { get => (Equipment)GetValue(EntityProperty); set => SetValue(EntityProperty, value); }
@@ -28,7 +26,6 @@ namespace RenreRix.UI.Views
             {
                 StyleId = "This";
             }
-            This = this;
 
             Children.Add(new Label
             {
@@ -86,7 +83,7 @@ namespace RenreRix.UI.Views
         {
             var extension = new Ixdetix.Forms.TranslateExtension { Text = key };
             // Passing null is enough here, since only the Text key is set on the extension.
-            return (string)((IMarkupExtension)extension).ProvideValue(null);
+            return extension.ProvideValue(null);
         }
 
         private T GetResource<T>(string key)

@@ -1,9 +1,11 @@
+using Ixdetix.Forms.Pages.Base;
+using RenreRix.UI.ViewModels.Popups;
 using Xamarin.Forms.Xaml;
 
 namespace RenreRix.UI.Pages.Popups
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class ZoomablePopupPage : global::Ixdetix.Forms.Pages.Base.MvxPopupPage<RenreRix.UI.ViewModels.Popups.ZoomablePopupViewModel>
+	public partial class ZoomablePopupPage : MvxPopupPage<ZoomablePopupViewModel>
 	{
 		public ZoomablePopupPage()
 		{
